@@ -1,0 +1,5 @@
+namespace SharedKernel.Global.Dto;
+
+public class EmployeeDto
+{
+}

@@ -1,0 +1,12 @@
+namespace SharedKernel.Global.Entities;
+
+/// <summary>
+/// Audit columns owned by the audited entities.
+/// </summary>
+public class CreateModify
+{
+    public int CreatedBy { get; set; }
+    public DateTime CreationDate { get; set; }
+    public int? ModifiedBy { get; set; }
+    public DateTime? ModificationDate { get; set; }
+}

@@ -1,0 +1,5 @@
+namespace SharedKernel.Global.Entities;
+
+public class Creation
+{
+}

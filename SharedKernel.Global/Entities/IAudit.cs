@@ -1,0 +1,6 @@
+namespace SharedKernel.Global.Entities;
+
+public interface IAudit
+{
+    CreateModify Audit { get; set; }
+}

@@ -1,0 +1,9 @@
+namespace SharedKernel.Global.Helper;
+
+/// <summary>
+/// Calendar asked of DateUtilities.ConvertDateToHijri.
+/// </summary>
+public enum DateType
+{
+    Hijri = 1
+}
