@@ -7,7 +7,7 @@ public class ArcDelegationSaveDto
 {
     /// <summary>
     /// Input checked by ArcDelegationValidator; DelegationId is nullable, unlike the stored
-    /// delegation's id.
+    /// delegation's id. Null for a new row. When set, the duplicate check skips the row with this id.
     /// </summary>
     public int? DelegationId { get; set; }
     public int UserCode { get; set; }

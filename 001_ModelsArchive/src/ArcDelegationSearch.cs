@@ -9,7 +9,13 @@ public class ArcDelegationSearch: QuickSearchDto
 {
     public int? SrchUserCode { get; set; }
     public int? SrchDelegatedUserCode { get; set; }
+    /// <summary>
+    /// Inclusive: FromDate must fall on or after this value.
+    /// </summary>
     public DateTime? SrchDelegationDateFrom { get; set; }
+    /// <summary>
+    /// Inclusive: ToDate must fall on or before this value.
+    /// </summary>
     public DateTime? SrchDelegationDateTo { get; set; }
 
 }

@@ -250,8 +250,9 @@ namespace BLL.Recruitment.AppServices
                 }
 
             }
-            SaveCvFile(model, actionBy);
             _unitOfWork.Commit();
+            model.RecruitEmployeeCode = data.RecruitEmployeeCode;
+            SaveCvFile(model, actionBy);
             return data.RecruitEmployeeCode;
         }
 

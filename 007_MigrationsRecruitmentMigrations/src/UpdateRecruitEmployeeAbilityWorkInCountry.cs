@@ -7,6 +7,9 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace Migrations.Recruitment.Migrations
 {
+    /// <summary>
+    /// Description: Update RecruitEmployeeAbilityWorkInCountry
+    /// </summary>
     [DbContext(typeof(RecruitmentContext))]
     [Migration("20260513093009_UpdateRecruitEmployeeAbilityWorkInCountry")]
     public partial class UpdateRecruitEmployeeAbilityWorkInCountry : Migration

@@ -1,7 +1,6 @@
 // Stand-in for System.Data.SqlClient (SqlConnection, SqlCommand) over Microsoft.Data.Sqlite, on the file the
 // SQL Server-shaped connection string maps to. A stored procedure is the <name>.sql file beside this assembly.
 using System.Data;
-using System.Data.Common;
 using Microsoft.Data.Sqlite;
 using SqlServer;
 
@@ -9,7 +8,6 @@ namespace System.Data.SqlClient
 {
     public class SqlConnection : SqliteConnection
     {
-        public SqlConnection() { }
         public SqlConnection(string connectionString) : base(SqliteFile.Map(connectionString)) { }
 
         public override void Open()

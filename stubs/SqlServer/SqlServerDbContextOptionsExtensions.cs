@@ -1,6 +1,5 @@
 // Stand-in for Microsoft.EntityFrameworkCore.SqlServer: UseSqlServer and its options builder, over EF Core SQLite.
 // "Server=X;Database=Y" opens the SQLite file X/Y.db; Database.Migrate(Async) runs SqlServerMigrator.
-using Microsoft.EntityFrameworkCore.Diagnostics;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using SqlServer;

@@ -104,6 +104,9 @@ namespace SqlServer
             // SQLite takes AUTOINCREMENT only on a column typed exactly INTEGER (an identity "int" key).
             if (column["Sqlite:Autoincrement"] as bool? == true)
                 column.ColumnType = "INTEGER";
+            // SQLite knows no SQL Server collations; a case-insensitive one becomes NOCASE.
+            if (column.Collation != null)
+                column.Collation = column.Collation.Contains("_CI_", StringComparison.OrdinalIgnoreCase) ? "NOCASE" : null;
             var sql = column.DefaultValueSql;
             if (sql == null)
                 return;

@@ -8,12 +8,12 @@ using SharedKernel.Global;
 using SharedKernel.Global.Dto;
 using SharedKernel.Global.Exceptions;
 using SharedKernel.Global.Filters;
-using SST.ApiCoreBase;
-using SST.Integration;
+using DALTATO.ApiCoreBase;
+using DALTATO.Integration;
 
 namespace API.AdditionalHR.Controllers.Archive
 {
-    public class ArcEmpDocumentController : SSTControllerBaseController
+    public class ArcEmpDocumentController : DALTATOControllerBaseController
     {
         private readonly IArcEmpDocumentAppService _appService = null;
         public ArcEmpDocumentController(IArcEmpDocumentAppService appService, IConfiguration configuration, IIntegrationManagerForCore integrationManager)
@@ -22,7 +22,7 @@ namespace API.AdditionalHR.Controllers.Archive
             _appService = appService;
         }
 
-        [SSTAuthorizationAction]
+        [DALTATOAuthorizationAction]
         [HttpGet]
         public async Task<IActionResult> Get(int employeeCode, int documentTypeCode, bool showDocumentNotAvailable)
         {
@@ -35,10 +35,10 @@ namespace API.AdditionalHR.Controllers.Archive
             }
             catch (Exception ex)
             {
-                return (await SSTException.GetException(ex));
+                return (await DALTATOException.GetException(ex));
             }
         }
-        [SSTAuthorizationAction]
+        [DALTATOAuthorizationAction]
         [HttpPost]
         [Route("GetArcEmpDocument")]
         public async Task<IActionResult> GetArcEmpDocument([FromBody] ArcEmpDocumentSearch search)
@@ -52,11 +52,11 @@ namespace API.AdditionalHR.Controllers.Archive
             }
             catch (Exception ex)
             {
-                return (await SSTException.GetException(ex));
+                return (await DALTATOException.GetException(ex));
             }
         }
 
-        [SSTPermissionAction(new[] { 9025 })]
+        [DALTATOPermissionAction(9025)]
         [HttpGet]
         [Route("GetArcEmpDocumentType")]
         public async Task<IActionResult> GetArcEmpDocumentType(int employeeCode)
@@ -70,7 +70,7 @@ namespace API.AdditionalHR.Controllers.Archive
             }
             catch (Exception ex)
             {
-                return (await SSTException.GetException(ex));
+                return (await DALTATOException.GetException(ex));
             }
         }
 
@@ -87,11 +87,11 @@ namespace API.AdditionalHR.Controllers.Archive
             }
             catch (Exception ex)
             {
-                return (await SSTException.GetException(ex));
+                return (await DALTATOException.GetException(ex));
             }
         }
 
-        [SSTAuthorizationAction]
+        [DALTATOAuthorizationAction]
         [HttpGet]
         [Route("GetById")]
         public async Task<IActionResult> GetById(int id)
@@ -104,13 +104,13 @@ namespace API.AdditionalHR.Controllers.Archive
             }
             catch (Exception ex)
             {
-                return (await SSTException.GetException(ex));
+                return (await DALTATOException.GetException(ex));
             }
         }
 
 
 
-        [SSTAuthorizationAction]
+        [DALTATOAuthorizationAction]
         [HttpPut("{id}")]
         public async Task<IActionResult> Put(int id, ArcEmpDocumentDto value)
         {
@@ -125,10 +125,10 @@ namespace API.AdditionalHR.Controllers.Archive
             }
             catch (Exception ex)
             {
-                return (await SSTException.GetException(ex));
+                return (await DALTATOException.GetException(ex));
             }
         }
-        [SSTAuthorizationAction]
+        [DALTATOAuthorizationAction]
         [HttpPost]
         public async Task<IActionResult> Post([FromBody] ArcEmpDocumentDto value)
         {
@@ -147,7 +147,7 @@ namespace API.AdditionalHR.Controllers.Archive
             }
             catch (Exception ex)
             {
-                return (await SSTException.GetException(ex));
+                return (await DALTATOException.GetException(ex));
             }
         }
         [HttpPost]
@@ -168,10 +168,10 @@ namespace API.AdditionalHR.Controllers.Archive
             }
             catch (Exception ex)
             {
-                return (await SSTException.GetException(ex));
+                return (await DALTATOException.GetException(ex));
             }
         }
-        [SSTAuthorizationAction]
+        [DALTATOAuthorizationAction]
         [HttpDelete]
         public async Task<IActionResult> Delete(int id)
         {
@@ -184,7 +184,7 @@ namespace API.AdditionalHR.Controllers.Archive
             }
             catch (Exception ex)
             {
-                return (await SSTException.GetException(ex));
+                return (await DALTATOException.GetException(ex));
             }
         }
     }

@@ -8,12 +8,12 @@ using SharedKernel.Global;
 using SharedKernel.Global.Dto;
 using SharedKernel.Global.Exceptions;
 using SharedKernel.Global.Filters;
-using SST.ApiCoreBase;
-using SST.Integration;
+using DALTATO.ApiCoreBase;
+using DALTATO.Integration;
 
 namespace API.AdditionalHR.Controllers.Archive
 {
-    public class ArcEmpDocumentTypeController : SSTControllerBaseController
+    public class ArcEmpDocumentTypeController : DALTATOControllerBaseController
     {
         private readonly IArcEmpDocumentTypeAppService _appService = null;
         public ArcEmpDocumentTypeController(IArcEmpDocumentTypeAppService appService, IConfiguration configuration, IIntegrationManagerForCore integrationManager)
@@ -34,11 +34,11 @@ namespace API.AdditionalHR.Controllers.Archive
             }
             catch (Exception ex)
             {
-                return (await SSTException.GetException(ex));
+                return (await DALTATOException.GetException(ex));
             }
         }
 
-        [SSTAuthorizationAction]
+        [DALTATOAuthorizationAction]
         [HttpGet("{id}")]
         public async Task<IActionResult> Get(int id)
         {
@@ -50,13 +50,13 @@ namespace API.AdditionalHR.Controllers.Archive
             }
             catch (Exception ex)
             {
-                return (await SSTException.GetException(ex));
+                return (await DALTATOException.GetException(ex));
             }
         }
 
 
 
-        [SSTAuthorizationAction]
+        [DALTATOAuthorizationAction]
         [HttpPut("{id}")]
         public async Task<IActionResult> Put(int id, ArcEmpDocumentTypeDto value)
         {
@@ -71,10 +71,10 @@ namespace API.AdditionalHR.Controllers.Archive
             }
             catch (Exception ex)
             {
-                return (await SSTException.GetException(ex));
+                return (await DALTATOException.GetException(ex));
             }
         }
-        [SSTAuthorizationAction]
+        [DALTATOAuthorizationAction]
         [HttpPost]
         public async Task<IActionResult> Post([FromBody] ArcEmpDocumentTypeDto value)
         {
@@ -89,10 +89,10 @@ namespace API.AdditionalHR.Controllers.Archive
             }
             catch (Exception ex)
             {
-                return (await SSTException.GetException(ex));
+                return (await DALTATOException.GetException(ex));
             }
         }
-        [SSTAuthorizationAction]
+        [DALTATOAuthorizationAction]
         [HttpDelete("{id}")]
         public async Task<IActionResult> Delete(int id)
         {
@@ -105,11 +105,11 @@ namespace API.AdditionalHR.Controllers.Archive
             }
             catch (Exception ex)
             {
-                return (await SSTException.GetException(ex));
+                return (await DALTATOException.GetException(ex));
             }
         }
 
-        [SSTAuthorizationAction]
+        [DALTATOAuthorizationAction]
         [HttpPost]
         [Route("GetArcEmpDocumentTypeSearch")]
         public async Task<IActionResult> GetArcEmpDocumentTypeSearch(QuickSearchDto search)
@@ -123,7 +123,7 @@ namespace API.AdditionalHR.Controllers.Archive
             }
             catch (Exception ex)
             {
-                return (await SSTException.GetException(ex));
+                return (await DALTATOException.GetException(ex));
             }
         }
 

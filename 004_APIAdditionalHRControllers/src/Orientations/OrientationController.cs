@@ -9,14 +9,14 @@ using SharedKernel.Global;
 using SharedKernel.Global.Dto;
 using SharedKernel.Global.Exceptions;
 using SharedKernel.Global.Filters;
-using SST.ApiCoreBase;
-using SST.ExtensionMethods.Paging;
-using SST.Integration;
+using DALTATO.ApiCoreBase;
+using DALTATO.ExtensionMethods.Paging;
+using DALTATO.Integration;
 
 namespace API.AdditionalHR.Controllers.Orientations
 {
 
-    public class OrientationController : SSTControllerBaseController
+    public class OrientationController : DALTATOControllerBaseController
     {
         private readonly IOrientationAppService _orientationAppService;
         public OrientationController(IIntegrationManagerForCore integrationManagerForCore, IConfiguration configuration,
@@ -27,7 +27,7 @@ namespace API.AdditionalHR.Controllers.Orientations
 
 
         [HttpGet("{orientaionCode}")]
-        [SSTPermissionAction(new[] { 1279 })]
+        [DALTATOPermissionAction(1279)]
         public async Task<IActionResult> GetById(int orientaionCode)
         {
             try
@@ -37,12 +37,12 @@ namespace API.AdditionalHR.Controllers.Orientations
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
         
         [HttpPost("GetAllSearch")]
-        [SSTPermissionAction(new[] { 1279 })]
+        [DALTATOPermissionAction(1279)]
         public async Task<IActionResult> GetAll(QuickSearchDto quickSearch)
         {
             try
@@ -52,12 +52,12 @@ namespace API.AdditionalHR.Controllers.Orientations
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
         
         [HttpPost]
-        [SSTPermissionAction(new[] { 1280 })]
+        [DALTATOPermissionAction(1280)]
         public async Task<IActionResult> Post(OrientationDto model)
         {
             model.Audit = CreateModifyDto.CreateFactory(ActionBy, ActionDate, FillOptions.OnlyCreateFill);
@@ -70,12 +70,12 @@ namespace API.AdditionalHR.Controllers.Orientations
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
         
         [HttpPut]
-        [SSTPermissionAction(new[] { 1281 })]
+        [DALTATOPermissionAction(1281)]
         public async Task<IActionResult> Put(OrientationDto model)
         {
             model.Audit = CreateModifyDto.CreateFactory(ActionBy, ActionDate, FillOptions.OnlyModifyFill);
@@ -88,12 +88,12 @@ namespace API.AdditionalHR.Controllers.Orientations
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
         
         [HttpDelete("{id}")]
-        [SSTPermissionAction(new[] { 1282 })]
+        [DALTATOPermissionAction(1282)]
         public async Task<IActionResult> Delete(int id)
         {
             try
@@ -104,12 +104,12 @@ namespace API.AdditionalHR.Controllers.Orientations
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
         [HttpPost("SaveOrientationsQuestion")]
-        [SSTPermissionAction(new[] { 1292 })]
+        [DALTATOPermissionAction(1292)]
         public async Task<IActionResult> SaveOrientationsQuestion(List<OrientationsQuestionDto> orientationsQuestions)
         {
             try
@@ -120,12 +120,12 @@ namespace API.AdditionalHR.Controllers.Orientations
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
         
         [HttpPost("SaveOrientationsFilesSubtitle")]
-        [SSTPermissionAction(new[] { 1292 })]
+        [DALTATOPermissionAction(1292)]
         public async Task<IActionResult> SaveOrientationsFilesSubtitle([FromBody] List<OrientationsFilesSubtitleDto> orientationsFilesSubtitle, [FromQuery] int orientationCode)
         {
             try
@@ -136,7 +136,7 @@ namespace API.AdditionalHR.Controllers.Orientations
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
         
@@ -150,7 +150,7 @@ namespace API.AdditionalHR.Controllers.Orientations
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
         
@@ -164,7 +164,7 @@ namespace API.AdditionalHR.Controllers.Orientations
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
@@ -178,7 +178,7 @@ namespace API.AdditionalHR.Controllers.Orientations
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
@@ -192,7 +192,7 @@ namespace API.AdditionalHR.Controllers.Orientations
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
@@ -206,7 +206,7 @@ namespace API.AdditionalHR.Controllers.Orientations
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
@@ -220,7 +220,7 @@ namespace API.AdditionalHR.Controllers.Orientations
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
         [HttpGet("GetOrientationFiles/{orientationCode}")]
@@ -233,7 +233,7 @@ namespace API.AdditionalHR.Controllers.Orientations
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
@@ -247,7 +247,7 @@ namespace API.AdditionalHR.Controllers.Orientations
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
         
@@ -261,7 +261,7 @@ namespace API.AdditionalHR.Controllers.Orientations
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
         
@@ -275,7 +275,7 @@ namespace API.AdditionalHR.Controllers.Orientations
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 

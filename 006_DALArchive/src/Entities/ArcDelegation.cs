@@ -13,8 +13,14 @@ public partial class ArcDelegation:IAudit
 
     public int UserCode { get; set; }
 
+    /// <summary>
+    /// Together with UserCode, this names the pair a delegation links.
+    /// </summary>
     public int DelegatorUserCode { get; set; }
 
+    /// <summary>
+    /// Start of the delegation. It and ToDate both count as active days.
+    /// </summary>
     public DateTime FromDate { get; set; }
 
     public DateTime ToDate { get; set; }

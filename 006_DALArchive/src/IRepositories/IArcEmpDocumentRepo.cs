@@ -1,7 +1,7 @@
 using DAL.Archive.Entities;
 using DAL.Archive.Models;
-using SST.ArchitectureBase.IRepositories;
-using SST.ExtensionMethods.Paging;
+using DALTATO.ArchitectureBase.IRepositories;
+using DALTATO.ExtensionMethods.Paging;
 
 namespace DAL.Archive.IRepositories
 {

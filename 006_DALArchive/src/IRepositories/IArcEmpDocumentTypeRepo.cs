@@ -1,6 +1,6 @@
 using Dto = SharedKernel.Global.Dto;
-using SST.ArchitectureBase.IRepositories;
-using SST.ExtensionMethods.Paging;
+using DALTATO.ArchitectureBase.IRepositories;
+using DALTATO.ExtensionMethods.Paging;
 
 namespace DAL.Archive.IRepositories
 {

@@ -1,6 +1,6 @@
 using DAL.Archive.Entities;
 using DAL.Archive.Models;
-using SST.ArchitectureBase.IRepositories;
+using DALTATO.ArchitectureBase.IRepositories;
 
 namespace DAL.Archive.IRepositories
 {

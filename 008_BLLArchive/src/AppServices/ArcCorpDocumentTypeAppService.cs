@@ -15,9 +15,9 @@ using Models.Archive;
 using Models.Archive.Resource;
 using SharedKernel.Archive;
 using SharedKernel.Global;
-using SST.ExtensionMethods;
-using SST.ExtensionMethods.Paging;
-using SST.Exceptions;
+using DALTATO.ExtensionMethods;
+using DALTATO.ExtensionMethods.Paging;
+using DALTATO.Exceptions;
 using Microsoft.EntityFrameworkCore.Query;
 
 namespace BLL.Archive.AppServices

@@ -73,7 +73,7 @@ namespace BLL.Archive.AppServices
             foreach (var item in list)
             {
                 LocalStorageManagement localStorageManagement = new LocalStorageManagement(archiveEmployeeDirectory);
-                var appPath =ApplicationContext.AppConfiguration.BranchFolder??"";
+                var appPath =DAL.Archive.ApplicationContext.AppConfiguration.BranchFolder??"";
                 item.Content = localStorageManagement.ReadFile(appPath,item.EmployeeCode.ToString(employeeCodeFormat),item.FileName);
             }
             return list;
@@ -81,7 +81,7 @@ namespace BLL.Archive.AppServices
         private async Task<byte[]> ReadFile(ArcEmpDocumentDto document)
         {
             LocalStorageManagement localStorageManagement = new LocalStorageManagement(archiveEmployeeDirectory);
-            var appPath = ApplicationContext.AppConfiguration.BranchFolder??"";
+            var appPath = DAL.Archive.ApplicationContext.AppConfiguration.BranchFolder??"";
             return localStorageManagement.ReadFile(appPath, document.EmployeeCode.ToString(employeeCodeFormat), document.FileName);
         }
         /// <summary>
@@ -145,13 +145,13 @@ namespace BLL.Archive.AppServices
              var entity = _mapper.Map<ArcEmpDocument>(model);
             int result = 0;
             LocalStorageManagement localStorageManagement = new LocalStorageManagement(archiveEmployeeDirectory);
-            var appPath = ApplicationContext.AppConfiguration.BranchFolder;
+            var appPath = DAL.Archive.ApplicationContext.AppConfiguration.BranchFolder;
             var currentEmployeeCodeFolderName = model.EmployeeCode.ToString(employeeCodeFormat);
             // The temp folder belongs to the acting user, not the employee, so actionBy 7 reads
             // from "0000007".
             var employeeFolderName = actionBy.ToString(employeeCodeFormat);
-            var tempPath = Path.Combine(appPath, ApplicationContext.AppConfiguration.TempArchiveFolder, employeeFolderName);
-            var actPath = Path.Combine(ApplicationContext.AppConfiguration.ArchiveEmployee, currentEmployeeCodeFolderName);
+            var tempPath = Path.Combine(appPath, DAL.Archive.ApplicationContext.AppConfiguration.TempArchiveFolder, employeeFolderName);
+            var actPath = Path.Combine(DAL.Archive.ApplicationContext.AppConfiguration.ArchiveEmployee, currentEmployeeCodeFolderName);
 
 
             // The employee folder is created before any file is moved into it.
@@ -252,13 +252,13 @@ namespace BLL.Archive.AppServices
 
             
             LocalStorageManagement localStorageManagement = new LocalStorageManagement(archiveEmployeeDirectory);
-            var appPath = ApplicationContext.AppConfiguration.BranchFolder;
+            var appPath = DAL.Archive.ApplicationContext.AppConfiguration.BranchFolder;
             var currentEmployeeCodeFolderName = model.First().EmployeeCode.ToString(employeeCodeFormat);
             var employeeFolderName = actionBy.ToString(employeeCodeFormat);
             // Unlike the single Save, this temp path is built from TempArcUploadEmpFils and not
             // under the branch folder.
-            var tempPath = Path.Combine(ApplicationContext.AppConfiguration.TempArcUploadEmpFils, employeeFolderName);
-            var actPath = Path.Combine(ApplicationContext.AppConfiguration.ArchiveEmployee, currentEmployeeCodeFolderName);
+            var tempPath = Path.Combine(DAL.Archive.ApplicationContext.AppConfiguration.TempArcUploadEmpFils, employeeFolderName);
+            var actPath = Path.Combine(DAL.Archive.ApplicationContext.AppConfiguration.ArchiveEmployee, currentEmployeeCodeFolderName);
             localStorageManagement.CreateFolder(appPath, currentEmployeeCodeFolderName);
 
             for (int i = 0; i < entities.Count; i++)

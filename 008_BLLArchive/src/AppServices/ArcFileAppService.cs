@@ -16,7 +16,7 @@ using SharedKernel.Global.Helper;
 using DALTATO.Exceptions;
 
 using System.Transactions;
-using static DAL.Archive.ApplicationContext;
+using DAL.Archive.ApplicationContext;
 using static DALTATO.ExtensionMethods.LinqExtensions;
 
 

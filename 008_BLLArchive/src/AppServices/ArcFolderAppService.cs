@@ -42,7 +42,7 @@ public class ArcFolderAppService ( IUnitOfWork unitOfWork, IMapper mapper):IArcF
                 if (!entityModels.privilegeUserLst.Any(x => x.UserGroupCode== item.UserGroupCode))
                 {
                     throw new CustomException(
-                     Resource.ArchiveCommonRes.MsgSelectAtLeatOneUserForGroupsNotAllUsers
+                     Models.Archive.Resource.ArchiveCommonRes.MsgSelectAtLeatOneUserForGroupsNotAllUsers
                         );
                 }
             }
@@ -57,11 +57,11 @@ public class ArcFolderAppService ( IUnitOfWork unitOfWork, IMapper mapper):IArcF
         }
         else if (saveResult == -1)
         {
-            throw new CustomException(Resource.ArchiveCommonRes.FolderNameAlreadyExist);
+            throw new CustomException(Models.Archive.Resource.ArchiveCommonRes.FolderNameAlreadyExist);
         }
         else
         {
-            throw new CustomException(Resource.ArchiveCommonRes.SaveFailed);
+            throw new CustomException(Models.Archive.Resource.ArchiveCommonRes.SaveFailed);
         }
     }
     public int Save(FolderDto entityModel, int actionBy, DateTime clientDateTime)
@@ -180,7 +180,7 @@ public class ArcFolderAppService ( IUnitOfWork unitOfWork, IMapper mapper):IArcF
 
         if (existingEntity is null)
         {
-            throw new CustomException(Resource.ArchiveCommonRes.NotExistdata);
+            throw new CustomException(Models.Archive.Resource.ArchiveCommonRes.NotExistdata);
         }
 
         _unitOfWork.ArcFolderRepo.Remove(existingEntity);
@@ -195,7 +195,7 @@ public class ArcFolderAppService ( IUnitOfWork unitOfWork, IMapper mapper):IArcF
     void DeleteFolderDirectory(int folderCode, List<int> allfolders)
     {
         LocalStorageManagement localStorageManagement = new();
-        string rootPath = ApplicationContext.AppConfiguration.ArchiveFolder ?? "";
+        string rootPath = DAL.Archive.ApplicationContext.AppConfiguration.ArchiveFolder ?? "";
         foreach (var folder in allfolders)
         {
             localStorageManagement.DeleteFolder(rootPath, folder.ToString());
@@ -313,7 +313,7 @@ public class ArcFolderAppService ( IUnitOfWork unitOfWork, IMapper mapper):IArcF
     {
         if (folderCode == newParentCode)
         {
-            throw new CustomException(Resource.ArchiveCommonRes.MsgParentProblem);
+            throw new CustomException(Models.Archive.Resource.ArchiveCommonRes.MsgParentProblem);
         }
         _unitOfWork.ArcFolderRepo.ChangeFolderParent(folderCode, newParentCode);
         if (_unitOfWork.Commit() > 0)
@@ -422,14 +422,14 @@ public class ArcFolderAppService ( IUnitOfWork unitOfWork, IMapper mapper):IArcF
     private void SaveFolderDirectory(int folderCode)
     {
         LocalStorageManagement localStorageManagement = new();
-        string rootPath = ApplicationContext.AppConfiguration.ArchiveFolder??"";
+        string rootPath = DAL.Archive.ApplicationContext.AppConfiguration.ArchiveFolder??"";
         localStorageManagement.CreateFolder(rootPath, folderCode.ToString(codeFormat));
     }
     public async Task<CompressResult> CompressDirectory(int folderCode, int actionBy)
     {
         try
         {
-            string rootPath = ApplicationContext.AppConfiguration.ArchiveCompressFolder;
+            string rootPath = DAL.Archive.ApplicationContext.AppConfiguration.ArchiveCompressFolder;
             string userFolder = actionBy.ToString(codeFormat);
             string destRoot = Path.Combine(rootPath, userFolder);
             var folder = _unitOfWork.ArcFolderRepo.GetById(folderCode);
@@ -489,8 +489,8 @@ public class ArcFolderAppService ( IUnitOfWork unitOfWork, IMapper mapper):IArcF
 
     private void CopyFolder(int folderCode, string destPath,int actionBy)
     {
-        var rootPath = ApplicationContext.AppConfiguration.ArchiveFolder;
-        var rootCompressPath= ApplicationContext.AppConfiguration.ArchiveCompressFolder;
+        var rootPath = DAL.Archive.ApplicationContext.AppConfiguration.ArchiveFolder;
+        var rootCompressPath= DAL.Archive.ApplicationContext.AppConfiguration.ArchiveCompressFolder;
         var userFolder = actionBy.ToString(codeFormat);
         string destRoot = Path.Combine(rootCompressPath, userFolder);
         var folder = _unitOfWork.ArcFolderRepo.GetById(folderCode);

@@ -78,7 +78,7 @@ namespace BLL.Archive.AppServices
             var clause=string.Join(",", userTypes);
           
             // Only visible types are returned. Arabic_Name is aliased to the DTO's ArabicName.
-            var result = DapperDataLayer.Query<UserTypeDto>(ApplicationContext.ConnectionManager.BranchConnectionString, $@"select  UserTypeCode  as UserTypeCode
+            var result = DapperDataLayer.Query<UserTypeDto>(DAL.Archive.ApplicationContext.ConnectionManager.BranchConnectionString, $@"select  UserTypeCode  as UserTypeCode
                                                                                                                      , Name as Name
                                                                                                                      , Arabic_Name as ArabicName
                                                                                                                   from UserType

@@ -19,9 +19,9 @@ using Microsoft.EntityFrameworkCore.Query;
 using Models.Archive;
 using Models.Archive.Resource;
 using SharedKernel.Archive;
-using SST.ExtensionMethods;
-using SST.ExtensionMethods.Paging;
-using SST.Exceptions;
+using DALTATO.ExtensionMethods;
+using DALTATO.ExtensionMethods.Paging;
+using DALTATO.Exceptions;
 using SharedKernel.Global;
 
 namespace BLL.Archive.AppServices

@@ -13,9 +13,9 @@ using Models.Archive.Resource;
 using SharedKernel.Archive;
 using SharedKernel.BLL.Classes;
 using SharedKernel.Global.Entities;
-using SST.ExtensionMethods;
-using SST.ExtensionMethods.Paging.OptionOperations;
-using SST.Exceptions;
+using DALTATO.ExtensionMethods;
+using DALTATO.ExtensionMethods.Paging.OptionOperations;
+using DALTATO.Exceptions;
 using BLL.Archive._IAppServices;
 
 namespace BLL.Archive.AppServices

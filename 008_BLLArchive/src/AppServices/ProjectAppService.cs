@@ -14,10 +14,10 @@ using Models.Archive;
 using Models.Archive.Resource;
 using SharedKernel.Archive;
 using SharedKernel.BLL.Classes;
-using SST.ExtensionMethods;
-using SST.ExtensionMethods.Paging;
-using SST.ExtensionMethods.Paging.OptionOperations;
-using SST.Exceptions;
+using DALTATO.ExtensionMethods;
+using DALTATO.ExtensionMethods.Paging;
+using DALTATO.ExtensionMethods.Paging.OptionOperations;
+using DALTATO.Exceptions;
 using BLL.Archive._IAppServices;
 
 namespace BLL.Archive.AppServices

@@ -8,10 +8,10 @@ using Models.Archive;
 using Models.Archive.Resource;
 using SharedKernel.Archive;
 using SharedKernel.BLL;
-using SST.Exceptions;
-using SST.ArchitectureBase.IRepositories;
-using SST.ExtensionMethods;
-using SST.ExtensionMethods.Paging;
+using DALTATO.Exceptions;
+using DALTATO.ArchitectureBase.IRepositories;
+using DALTATO.ExtensionMethods;
+using DALTATO.ExtensionMethods.Paging;
 using System.IO;
 using System.Linq.Expressions;
 
@@ -274,11 +274,11 @@ public class ProjectDocumentAppService : IProjectDocumentAppService, ILogData
     public void SaveProjectDocumentFiles(ProjectDocumentDto model, int actionBy)
     {
         var localStorageManagement = new LocalStorageManagement(archiveEmployeeDirectory);
-        var baseFolder = ApplicationContext.AppConfiguration.BranchArcCorpFolder ?? "";
+        var baseFolder = DAL.Archive.ApplicationContext.AppConfiguration.BranchArcCorpFolder ?? "";
         var azureStorageManagement = new LocalStorageManagement();
         var destinationPath = baseFolder + '/' + archiveEmployeeDirectory + '/' + model.ProjectDocumentCode.GetValueOrDefault().ToString(codeFormat);
         var actionByCode = actionBy.ToString(codeFormat);
-        var tempPath = Path.Combine(baseFolder, ApplicationContext.AppConfiguration.TempArchiveFolder, actionByCode);
+        var tempPath = Path.Combine(baseFolder, DAL.Archive.ApplicationContext.AppConfiguration.TempArchiveFolder, actionByCode);
 
 
 
@@ -296,7 +296,7 @@ public class ProjectDocumentAppService : IProjectDocumentAppService, ILogData
 
     private void DeleteFolderCode(int projectDocumentCode)
     {
-        var baseFolder = ApplicationContext.AppConfiguration.BranchArcCorpFolder ?? "";
+        var baseFolder = DAL.Archive.ApplicationContext.AppConfiguration.BranchArcCorpFolder ?? "";
         var folder = baseFolder + "/" + archiveEmployeeDirectory + "/" + projectDocumentCode.ToString(codeFormat);
 
         if (Directory.Exists(folder))
@@ -307,7 +307,7 @@ public class ProjectDocumentAppService : IProjectDocumentAppService, ILogData
 
     private void DeletePhysicalFile(string fileName, int projectDocumentCode)
     {
-        var baseFolder = ApplicationContext.AppConfiguration.BranchArcCorpFolder ?? "";
+        var baseFolder = DAL.Archive.ApplicationContext.AppConfiguration.BranchArcCorpFolder ?? "";
         var folder = baseFolder + "/" + archiveEmployeeDirectory + "/" + projectDocumentCode.ToString(codeFormat);
         if (!IsInsideFolder(folder, fileName))
         {
@@ -435,6 +435,15 @@ public class ProjectDocumentAppService : IProjectDocumentAppService, ILogData
             .ToList();
 
         return result;
+    }
+
+    public ProjectDocumentCustomDataDto GetProjectDocumentCustomData(int actionBy)
+    {
+        return new ProjectDocumentCustomDataDto
+        {
+            ProjectList = GetProjectListByPrivileg(actionBy),
+            DocumentTypeList = GetDocomentTypeListByPrivileg(actionBy)
+        };
     }
 
     public List<int> GetProjectCodeListByPrivileg(int actionBy)

@@ -3,7 +3,6 @@ using BLL.Archive._IAppServices;
 using DAL.Archive;
 using DAL.Archive.Entities;
 using DAL.Archive.Repositories;
-using DAL.Archive.Repositories.IRepositories;
 using Microsoft.EntityFrameworkCore;
 using Models.Archive.Resource;
 using Models.Archive;

@@ -1,18 +1,29 @@
-using SharedKernel.BLL._IBase;
+using DALTATO.ExtensionMethods.Paging;
+using DAL.Archive;
+using Models.Archive;
+using SharedKernel.Global.Dto;
+using SharedKernel.Archive;
+using System.Collections.Generic;
 
-namespace BLL.Archive._IAppServices;
-
-public interface IArcDelegationAppService : IGenericAppService<Models.Archive.ArcDelegationSearch
-                                                             , Models.Archive.ArcDelegationGridDto
-                                                             , Models.Archive.ArcDelegationOutDto
-                                                             , Models.Archive.ArcDelegationSaveDto>
+namespace BLL.Archive._IAppServices
 {
     /// <summary>
-    /// Saves every entry in one commit, without the duplicate check that Save runs.
+    /// Delegation maintenance. LogData comes from ILogData.
     /// </summary>
-    void AddRange(List<Models.Archive.ArcDelegationSaveDto> model);
-    /// <summary>
-    /// True when a delegation for this exact pair covers today's date.
-    /// </summary>
-    bool CheckIsDelegator(int userCode, int delegatorUserCode);
+    public interface IArcDelegationAppService : ILogData
+    {
+        ArcDelegationOutDto GetById(int id);
+        PagingResult<ArcDelegationGridDto> GetAllSearch(ArcDelegationSearch search);
+        void Save(ArcDelegationSaveDto model, int id = 0);
+        /// <summary>
+        /// Saves every entry in one commit, without the duplicate check that Save runs.
+        /// </summary>
+        void AddRange(List<ArcDelegationSaveDto> model);
+        int Remove(int id);
+        /// <summary>
+        /// True when a delegation for this exact pair covers today's date. Both codes are ints, so
+        /// swapping the arguments still compiles.
+        /// </summary>
+        bool CheckIsDelegator(int userCode ,int delegatorUserCode);
+    }
 }

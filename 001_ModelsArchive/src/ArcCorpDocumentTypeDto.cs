@@ -1,0 +1,23 @@
+using SharedKernel.Global.Dto;
+
+namespace Models.Archive;
+
+/// <summary>
+/// Corporate document type as added and edited; UserTypes are the user types of a type that needs
+/// approval.
+/// </summary>
+public class ArcCorpDocumentTypeDto
+{
+    public int? DocumentTypeCode { get; set; }
+    public string? SerialNo { get; set; }
+    public string? Name { get; set; }
+    public string? Arabic_Name { get; set; }
+    public bool IsActive { get; set; }
+    public bool AllowMultipleFileUploads { get; set; }
+    public bool StartAndEndDate { get; set; }
+    public int? ExpiredReminderDays { get; set; }
+    public bool IsReminder { get; set; }
+    public bool NeedApprove { get; set; }
+    public List<int>? UserTypes { get; set; }
+    public CreateModifyDto Audit { get; set; } = default!;
+}

@@ -1,0 +1,15 @@
+namespace Models.Archive;
+
+/// <summary>
+/// Search row; the country and city names are in the current language.
+/// </summary>
+public class CategoryGridDto
+{
+    public int CategoryCode { get; set; }
+    public string? SerialNo { get; set; }
+    public string? Name { get; set; }
+    public string? Arabic_Name { get; set; }
+    public bool IsActive { get; set; }
+    public string? CountryName { get; set; }
+    public string? CityName { get; set; }
+}

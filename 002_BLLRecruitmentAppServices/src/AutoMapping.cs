@@ -1,0 +1,36 @@
+using AutoMapper;
+using DAL.Recruitment.Entities;
+using Models.Recruitment;
+
+namespace BLL.Recruitment
+{
+    /// <summary>
+    /// Entity and DTO maps of the recruitment services; members map by name.
+    /// </summary>
+    public class AutoMapping : Profile
+    {
+        public AutoMapping()
+        {
+            // The account's fields come along when the repository loaded the account.
+            CreateMap<RecruitEmployee, RecruitEmployeeDto>()
+                .ForMember(d => d.Name, o => o.MapFrom(s => s.ForeignerUserNavigation.Name))
+                .ForMember(d => d.Arabic_Name, o => o.MapFrom(s => s.ForeignerUserNavigation.Arabic_Name))
+                .ForMember(d => d.Email, o => o.MapFrom(s => s.ForeignerUserNavigation.Email))
+                .ForMember(d => d.PhoneNumber, o => o.MapFrom(s => s.ForeignerUserNavigation.PhoneNumber))
+                .ForMember(d => d.PersonalPhoto, o => o.MapFrom(s => s.ForeignerUserNavigation.PersonalPhoto))
+                .ForMember(d => d.ForeignerUserCountryCode, o => o.MapFrom(s => s.ForeignerUserNavigation.CountryCode))
+                .ForMember(d => d.CountryKey, o => o.MapFrom(s => s.ForeignerUserNavigation.Country.CountryKey));
+            CreateMap<RecruitEmployeeDto, RecruitEmployee>()
+                .ForMember(d => d.RecruitEmployeeCode, o => o.MapFrom(s => s.RecruitEmployeeCode ?? 0));
+            CreateMap<RecruitEmployeeExperianceDto, RecruitEmployeeExperiance>();
+            CreateMap<JobOffer, JobOfferDto>();
+            CreateMap<JobOfferDto, JobOffer>()
+                .ForMember(d => d.JobOfferCode, o => o.MapFrom(s => s.JobOfferCode ?? 0))
+                .ForMember(d => d.OfferStatus, o => o.MapFrom(s => s.OfferStatus ?? 0));
+            CreateMap<JobOfferDetail, JobOfferDetailDto>();
+            CreateMap<JobOfferDetailDto, JobOfferDetail>();
+            CreateMap<RecruitJob, RecruitJobDto>()
+                .ForMember(d => d.RecruitJobOfferParameters, o => o.Ignore());
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using DAL.Recruitment;
+using SharedKernel.Recruitment;
+
+namespace BLL.Recruitment.AppServices
+{
+    /// <summary>
+    /// Base of the recruitment services.
+    /// </summary>
+    public class CommonFunctionsService
+    {
+        protected readonly IUnitOfWork UnitOfWork;
+
+        public CommonFunctionsService(IUnitOfWork unitOfWork)
+        {
+            UnitOfWork = unitOfWork;
+        }
+
+        /// <summary>
+        /// The UTC time in the client's time zone (HeaderDataProperties.TimeZoneInfo), or in this
+        /// machine's zone while none is set.
+        /// </summary>
+        public DateTime GetClientDateTime(DateTime utcDateTime)
+        {
+            return TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(utcDateTime, DateTimeKind.Utc), HeaderDataProperties.TimeZoneInfo ?? TimeZoneInfo.Local);
+        }
+    }
+}

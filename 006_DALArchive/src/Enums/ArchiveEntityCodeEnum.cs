@@ -1,0 +1,9 @@
+namespace DAL.Archive.Enums;
+
+/// <summary>
+/// PrivilegeGroup.PrivilegeRelatedCode of a project (ProjectDocumentAppService reads 1).
+/// </summary>
+public enum ArchiveEntityCodeEnum : byte
+{
+    Project = 1
+}

@@ -1,0 +1,11 @@
+/*
+ * Lookup with bilingual names.
+ */
+namespace DAL.Recruitment.Entities;
+
+public partial class ContactType
+{
+    public int ContactTypeCode { get; set; }
+    public string Name { get; set; }
+    public string Arabic_Name { get; set; }
+}
