@@ -97,7 +97,7 @@ public class TestHost : WebApplicationFactory<Program>
         CreateClient().GetAsync("/api/ArchiveCommon/GetCountryList").GetAwaiter().GetResult();
         Sql("INSERT INTO Branches (BranchId, BranchName, DCenterFolderName) VALUES (1, 'Main', 'Branch1')", db: "DALTATO.ERP_Client");
         Sql("INSERT INTO AppSettingsBranches (BranchId, AppSettingId, ValueSetting) VALUES (1, 3, 'SA')", db: "DALTATO.ERP_Client");
-        Sql(@"INSERT INTO SecurityGroup (SecurityGroupCode, Name, Arabic_Name) VALUES (4, 'Admins', 'المدراء'), (5, 'Archivists', 'الأرشيف'), (6, 'Guests', 'الضيوف')");
+        Sql(@"INSERT INTO SecurityGroup (SecurityGroupCode, Name, Arabic_Name, IsEditable, IsDefault) VALUES (4, 'Admins', 'المدراء', 1, 0), (5, 'Archivists', 'الأرشيف', 1, 0), (6, 'Guests', 'الضيوف', 1, 0)");
         Sql(@"INSERT INTO SecurityUser (SecurityUserCode, SecurityGroupCode, UserName, Password, IsActive, IsAdmin, Lang, Skin, Name, Arabic_Name, IsEditable, RecieveEmailNotifications, SecurityLevel, MaxStorageSize, IsFirstLogin)
               VALUES (1, 4, 'admin', 'x', 1, 1, 'en', 'skin-2', 'Admin', 'المدير', 1, 0, 1, 100, 0),
                      (2, 5, 'archivist', 'x', 1, 0, 'en', 'skin-2', 'Archivist', 'أمين الأرشيف', 1, 0, 1, 100, 0),
