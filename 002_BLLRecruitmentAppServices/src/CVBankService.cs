@@ -392,12 +392,12 @@ namespace BLL.Recruitment.AppServices
 
         private void SaveCvFile(RecruitEmployeeDto model, int actionBy)
         {
-            string foderPath = Path.Combine(ApplicationContext.AppConfiguration.RecruitmentFolder + "/PersonalData", model.RecruitEmployeeCode.Value.ToString("0000000"));
+            string foderPath = Path.Combine(DAL.Recruitment.ApplicationContext.AppConfiguration.RecruitmentFolder + "/PersonalData", model.RecruitEmployeeCode.Value.ToString("0000000"));
 
             var tempFolderName = actionBy.ToString("0000000");
             if (!string.IsNullOrEmpty(model.CVFilePath))
             {
-                string sourceFile = Path.Combine(ApplicationContext.AppConfiguration.TempArchiveFolder + tempFolderName, model.CVFilePath);
+                string sourceFile = Path.Combine(DAL.Recruitment.ApplicationContext.AppConfiguration.TempArchiveFolder + tempFolderName, model.CVFilePath);
                 string destFile = Path.Combine(foderPath, model.CVFilePath);
 
                 if (File.Exists(sourceFile))
@@ -437,7 +437,7 @@ namespace BLL.Recruitment.AppServices
 
             string relativePath = userImage.TrimStart('/', '\\');
 
-            var compressedImageBytes = BLL.Recruitment.Helper.HelperMethods.CompressImageAsync(System.IO.File.ReadAllBytes(Path.Combine(ApplicationContext.AppConfiguration.ErpPhysicalPath, relativePath)));
+            var compressedImageBytes = BLL.Recruitment.Helper.HelperMethods.CompressImageAsync(System.IO.File.ReadAllBytes(Path.Combine(DAL.Recruitment.ApplicationContext.AppConfiguration.ErpPhysicalPath, relativePath)));
 
             return "data:image/gif;base64," + Convert.ToBase64String(compressedImageBytes);
         }
@@ -452,7 +452,7 @@ namespace BLL.Recruitment.AppServices
 
             string relativePath = userImage.TrimStart('/', '\\');
 
-            string filings = Path.Combine(ApplicationContext.AppConfiguration.ErpPhysicalPath, relativePath);
+            string filings = Path.Combine(DAL.Recruitment.ApplicationContext.AppConfiguration.ErpPhysicalPath, relativePath);
 
             if (File.Exists(filings))
             {
