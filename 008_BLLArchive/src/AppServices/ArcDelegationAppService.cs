@@ -112,6 +112,7 @@ public class ArcDelegationAppService : IArcDelegationAppService, ILogData
     {
         // This is set before any change, so the unit of work carries this call's LogData.
         _unitOfWork.LogData = LogData;
+        if (id != 0) model.DelegationId = id;
 
         // The save is rejected when another row for the same pair already covers the new FromDate.
         if (ValidateModel(model))
