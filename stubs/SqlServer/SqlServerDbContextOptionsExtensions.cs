@@ -14,6 +14,8 @@ namespace Microsoft.EntityFrameworkCore
             var mapped = string.IsNullOrEmpty(connectionString) ? null : SqliteFile.Map(connectionString);
             optionsBuilder.UseSqlite(mapped, o => sqlServerOptionsAction?.Invoke(new SqlServerDbContextOptionsBuilder(o)));
             optionsBuilder.ReplaceService<IMigrator, SqlServerMigrator>();
+            // SQL Server enlists in a TransactionScope; SQLite cannot, so its statements run outside it.
+            optionsBuilder.ConfigureWarnings(w => w.Ignore(Diagnostics.RelationalEventId.AmbientTransactionWarning));
             var core = optionsBuilder.Options.FindExtension<CoreOptionsExtension>();
             if (core?.Interceptors?.Contains(SqliteFile.Interceptor) != true)
                 optionsBuilder.AddInterceptors(SqliteFile.Interceptor);

@@ -293,7 +293,7 @@ namespace BLL.Archive.AppServices
             return name;
         }
         /// <summary>
-        /// Only the database record is removed. The stored file stays on disk.
+        /// Removes the database record, then the stored file.
         /// </summary>
         public async Task<int> Remove(int id)
         {
@@ -302,7 +302,9 @@ namespace BLL.Archive.AppServices
             if (model is null)
                 throw new CustomException(ArchiveCommonRes.ArcEmpDocumentNotExist);
             _unitOfWork.ArcEmpDocumentRepo.Remove(model);
-            return _unitOfWork.Commit();
+            var result = _unitOfWork.Commit();
+            new LocalStorageManagement(archiveEmployeeDirectory).DeleteFile(DAL.Archive.ApplicationContext.AppConfiguration.BranchFolder, model.EmployeeCode.ToString(employeeCodeFormat), model.FileName);
+            return result;
         }
 
         /// <summary>

@@ -84,7 +84,7 @@ public class ArcFileAppService : IArcFileAppService, ILogData
         // the commit fails or affects nothing, the file stays.
         if (_unitOfWork.Commit() > 0)
         {
-            DeleteFileFromFolder(file.FolderCode, file.FileName);
+            DeleteFileFromFolder(file.FolderCode, file.FileName, _unitOfWork.ArcFolderRepo.GetById(file.FolderCode)?.UserCode ?? 0);
         }
     }
     public void Save(List<ArcFileDto> lstFiles, List<ArcTageDto>? lstTages, int actionBy, DateTime clientDateTime)
@@ -281,12 +281,12 @@ public class ArcFileAppService : IArcFileAppService, ILogData
             model.FileSize = (int)fileInfo.Length;
         }
     }
-    private void DeleteFileFromFolder(int? folderCode, string fileName)
+    private void DeleteFileFromFolder(int? folderCode, string fileName, int userCode)
     {
         var storageManagement = new LocalStorageManagement();
         string folderName = AppConfiguration.ArchiveFolder ?? "";
-        // A null folder code becomes "0000000".
-        string subFolder = folderCode.GetValueOrDefault().ToString(employeeCodeFormat);
+        // The folder owner's padded code, then the folder code, as SaveFileToFolder stores it.
+        string subFolder = Path.Combine(userCode.ToString(employeeCodeFormat), folderCode.GetValueOrDefault().ToString());
         string containingFolder = Path.Combine(folderName, subFolder);
         // An empty name, or a name that escapes the folder, returns quietly rather than throwing.
         if (string.IsNullOrEmpty(fileName) || !IsInsideFolder(containingFolder, Path.Combine(containingFolder, fileName)))

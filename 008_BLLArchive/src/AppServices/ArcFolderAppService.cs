@@ -162,6 +162,7 @@ public class ArcFolderAppService ( IUnitOfWork unitOfWork, IMapper mapper):IArcF
     private int AddWithIdentity(FolderDto entityModel, int actionBy,DateTime clientDateTime)
     {
         var entityModels = _mapper.Map<FolderDto, ArcFolder>(entityModel);
+        entityModels.privilegeGroupLst.Clear();
         _unitOfWork.ArcFolderRepo.Add(entityModels);
         var saveResult = _unitOfWork.Commit();
         entityModel.FolderCode = entityModels.FolderCode;
@@ -169,6 +170,7 @@ public class ArcFolderAppService ( IUnitOfWork unitOfWork, IMapper mapper):IArcF
         if (entityModel.AddFolderPrivilege)
         {
             AddFolderPrivilege(entityModel, actionBy,clientDateTime);
+            _unitOfWork.Commit();
         }
         return saveResult;
     }
@@ -183,19 +185,19 @@ public class ArcFolderAppService ( IUnitOfWork unitOfWork, IMapper mapper):IArcF
             throw new CustomException(Models.Archive.Resource.ArchiveCommonRes.NotExistdata);
         }
 
+        List<int> folderLst = GetFolderCodeChildren(id);
         _unitOfWork.ArcFolderRepo.Remove(existingEntity);
 
         if (_unitOfWork.Commit() > 0)
         {
-            List<int> folderLst = GetFolderCodeChildren(id);
-            DeleteFolderDirectory(id, folderLst);
+            DeleteFolderDirectory(id, folderLst, existingEntity.UserCode);
         }
 
     }
-    void DeleteFolderDirectory(int folderCode, List<int> allfolders)
+    void DeleteFolderDirectory(int folderCode, List<int> allfolders, int userCode)
     {
         LocalStorageManagement localStorageManagement = new();
-        string rootPath = DAL.Archive.ApplicationContext.AppConfiguration.ArchiveFolder ?? "";
+        string rootPath = Path.Combine(DAL.Archive.ApplicationContext.AppConfiguration.ArchiveFolder ?? "", userCode.ToString(codeFormat));
         foreach (var folder in allfolders)
         {
             localStorageManagement.DeleteFolder(rootPath, folder.ToString());

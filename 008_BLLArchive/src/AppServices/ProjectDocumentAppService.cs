@@ -200,7 +200,7 @@ public class ProjectDocumentAppService : IProjectDocumentAppService, ILogData
 
         foreach (var file in removedFiles)
         {
-            DeletePhysicalFile(file.FileDescription, model.ProjectDocumentCode.GetValueOrDefault());
+            DeletePhysicalFile(Path.GetFileNameWithoutExtension(file.FileName), model.ProjectDocumentCode.GetValueOrDefault());
         }
 
         if (addOrUpdateFiles.Any())

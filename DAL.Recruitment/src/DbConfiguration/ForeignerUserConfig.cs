@@ -12,7 +12,7 @@ public class ForeignerUserConfig : IEntityTypeConfiguration<ForeignerUser>
         builder.ToTable("ForeignerUser", "dbo");
 
         builder.Property(e => e.UserName).IsRequired().HasMaxLength(150);
-        builder.Property(e => e.Password).IsRequired().HasMaxLength(250);
+        builder.Property(e => e.Password).HasMaxLength(250);
         builder.Property(e => e.Email).HasMaxLength(250);
         builder.Property(e => e.Name).IsRequired().HasMaxLength(150);
         builder.Property(e => e.Arabic_Name).IsRequired().HasMaxLength(150);

@@ -189,7 +189,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
                 // Whatever related code the client sent is overwritten, so a group saved here is
                 // always tied to document types.
                 value.PrivilegeRelatedCode = (byte)PrivilegeRelatedCode.DocumentType;
-                _appService.LogData = DAL.Archive.LogData.CreateLogData(this.IPAddress, this.ActionBy, this.MenuCode, this.WinUserName, this.IsAuditingDataEnabled);
+                _appServicePrivilegeGroup.LogData = DAL.Archive.LogData.CreateLogData(this.IPAddress, this.ActionBy, this.MenuCode, this.WinUserName, this.IsAuditingDataEnabled);
                 // A null PrivilegeGroupCode means a new group, stamped as creator and added. Any
                 // value, including 0, is treated as an existing group, stamped as editor and
                 // edited.
@@ -219,7 +219,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
         {
             try
             {
-                _appService.LogData = DAL.Archive.LogData.CreateLogData(this.IPAddress, this.ActionBy, this.MenuCode, this.WinUserName, this.IsAuditingDataEnabled);
+                _appServicePrivilegeGroup.LogData = DAL.Archive.LogData.CreateLogData(this.IPAddress, this.ActionBy, this.MenuCode, this.WinUserName, this.IsAuditingDataEnabled);
                 // Removing a privilege group needs 9067, the same permission as deleting a
                 // document type.
                 _appServicePrivilegeGroup.RemovePrivilegeGroup(id);

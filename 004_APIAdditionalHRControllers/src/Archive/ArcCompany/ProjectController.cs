@@ -185,7 +185,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
                 // This is overwritten on the server, whatever the client sent, so a group saved
                 // through this endpoint is always tied to projects.
                 value.PrivilegeRelatedCode = (byte)PrivilegeRelatedEnum.PROJECT;
-                _appService.LogData = LogData.CreateLogData(IPAddress, ActionBy, MenuCode, WinUserName, IsAuditingDataEnabled);
+                _appServicePrivilegeGroup.LogData = LogData.CreateLogData(IPAddress, ActionBy, MenuCode, WinUserName, IsAuditingDataEnabled);
                 // A null PrivilegeGroupCode means the group does not exist yet, so it is added
                 // with a full audit stamp. Otherwise the existing group is edited with an edit
                 // stamp.
@@ -218,7 +218,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
         {
             try
             {
-                _appService.LogData = LogData.CreateLogData(IPAddress, ActionBy, MenuCode, WinUserName, IsAuditingDataEnabled);
+                _appServicePrivilegeGroup.LogData = LogData.CreateLogData(IPAddress, ActionBy, MenuCode, WinUserName, IsAuditingDataEnabled);
                 _appServicePrivilegeGroup.RemovePrivilegeGroup(id);
                 return GetOk(HttpStatusCode.OK);
             }
