@@ -20,13 +20,10 @@ namespace BLL.Recruitment
                 .ForMember(d => d.PersonalPhoto, o => o.MapFrom(s => s.ForeignerUserNavigation.PersonalPhoto))
                 .ForMember(d => d.ForeignerUserCountryCode, o => o.MapFrom(s => s.ForeignerUserNavigation.CountryCode))
                 .ForMember(d => d.CountryKey, o => o.MapFrom(s => s.ForeignerUserNavigation.Country.CountryKey));
-            CreateMap<RecruitEmployeeDto, RecruitEmployee>()
-                .ForMember(d => d.RecruitEmployeeCode, o => o.MapFrom(s => s.RecruitEmployeeCode ?? 0));
+            CreateMap<RecruitEmployeeDto, RecruitEmployee>();
             CreateMap<RecruitEmployeeExperianceDto, RecruitEmployeeExperiance>();
             CreateMap<JobOffer, JobOfferDto>();
-            CreateMap<JobOfferDto, JobOffer>()
-                .ForMember(d => d.JobOfferCode, o => o.MapFrom(s => s.JobOfferCode ?? 0))
-                .ForMember(d => d.OfferStatus, o => o.MapFrom(s => s.OfferStatus ?? 0));
+            CreateMap<JobOfferDto, JobOffer>();
             CreateMap<JobOfferDetail, JobOfferDetailDto>();
             CreateMap<JobOfferDetailDto, JobOfferDetail>();
             CreateMap<RecruitJob, RecruitJobDto>()

@@ -8,11 +8,8 @@ namespace BLL.Recruitment.AppServices
     /// </summary>
     public class CommonFunctionsService
     {
-        protected readonly IUnitOfWork UnitOfWork;
-
         public CommonFunctionsService(IUnitOfWork unitOfWork)
         {
-            UnitOfWork = unitOfWork;
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ public class AutoMapping : Profile
         CreateMap<SharedKernel.Global.Entities.CreateModify, SharedKernel.Global.Dto.CreateModifyDto>().ReverseMap();
 
         CreateMap<DAL.AdditionalHR.Entities.Orientation, Models.AdditionalHR.Orientations.OrientationDto>().ReverseMap();
-        CreateMap<DALTATO.ExtensionMethods.Paging.PagingResult<DAL.AdditionalHR.Entities.Orientation>, DALTATO.ExtensionMethods.Paging.PagingResult<Models.AdditionalHR.Orientations.OrientationDto>>().ReverseMap();
+        CreateMap<DALTATO.ExtensionMethods.Paging.PagingResult<DAL.AdditionalHR.Entities.Orientation>, DALTATO.ExtensionMethods.Paging.PagingResult<Models.AdditionalHR.Orientations.OrientationDto>>();
         CreateMap<DAL.AdditionalHR.Entities.OrientationsQuestion, Models.AdditionalHR.Orientations.OrientationsQuestionDto>().ReverseMap();
         CreateMap<DAL.AdditionalHR.Entities.OrientationsFile, Models.AdditionalHR.Orientations.OrientationsFileDto>().ReverseMap();
         CreateMap<DAL.AdditionalHR.Entities.OrientationsFilesSubtitle, Models.AdditionalHR.Orientations.OrientationsFilesSubtitleDto>().ReverseMap();

@@ -1,12 +1,11 @@
 namespace SharedKernel.Global.Dto;
 
 /// <summary>
-/// A row of the ERP client database's Branches table, read with SELECT *.
+/// A row of the ERP client database's Branches table, read with SELECT *; only the columns the
+/// modules read are kept.
 /// </summary>
 public class BranchModel
 {
-    public int BranchId { get; set; }
-    public string BranchName { get; set; }
     public string DCenterFolderName { get; set; }
     public string PayrollServerName { get; set; }
     public string PayrollDataBaseName { get; set; }

@@ -6,7 +6,6 @@ namespace BLL.Recruitment._IAppServices
 {
     public interface ICVBankService : ILogData
     {
-        int OperationResult { get; set; }
         RecruitEmployeeDto GetDetails(int id);
         IList<RecruitEmployeeDto> GetAll();
         PagingResult<RecruitEmployeeDto> GetAllSearch(CVBankSearchDto search);

@@ -9,7 +9,6 @@ using BLL.Archive._IAppServices;
 using DAL.Archive;
 using DAL.Archive.Models;
 using DALTATO.Exceptions;
-using DALTATO.ExtensionMethods;
 using DALTATO.ExtensionMethods.Paging;
 using Models.Archive;
 using Models.Archive.Resource;
@@ -45,13 +44,7 @@ public class ApproveDocumentAppService : IApproveDocumentAppService, ILogData
             .Where(p => listProjectCode.Contains(p.ProjectDocument.ProjectCode)
                         || listDocumentTypeCode.Contains(p.ProjectDocument.DocumentTypeCode));
 
-        if (search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch))
-            query = query.Where(
-                p => p.ProjectDocument.Description.Contains(search.SrchQuickSearch) || p.ProjectDocument.SerialNo.Contains(search.SrchQuickSearch) || p.ProjectDocument.DocumentType.Name.Contains(search.SrchQuickSearch) || p.ProjectDocument.DocumentType.Arabic_Name.Contains(search.SrchQuickSearch) || p.ProjectDocument.Project.Name.Contains(search.SrchQuickSearch) || p.ProjectDocument.Project.Arabic_Name.Contains(search.SrchQuickSearch));
-        else
-            query = query.WhereIf(search.SerchProjectCode.HasValue, p => p.ProjectDocument.ProjectCode == search.SerchProjectCode);
-
-        return query
+        return RequestDocumentAppService.Filter(query, search)
             .OrderByDescending(p => p.RequestDocumentCode)
             .Select(p => new ApproveDocumentGridDto
             {

@@ -42,16 +42,7 @@ public class RequestDocumentAppService : IRequestDocumentAppService, ILogData
     /// </summary>
     public PagingResult<RequestDocumentGridDto> GetAllSearch(ArchiveCommonSearchDto search, int actionBy)
     {
-        var query = _unitOfWork.RequestDocumentRepo.GetAllQueryable()
-            .Where(p => p.UserCode == actionBy);
-
-        if (search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch))
-            query = query.Where(
-                p => p.ProjectDocument.Description.Contains(search.SrchQuickSearch) || p.ProjectDocument.SerialNo.Contains(search.SrchQuickSearch) || p.ProjectDocument.DocumentType.Name.Contains(search.SrchQuickSearch) || p.ProjectDocument.DocumentType.Arabic_Name.Contains(search.SrchQuickSearch) || p.ProjectDocument.Project.Name.Contains(search.SrchQuickSearch) || p.ProjectDocument.Project.Arabic_Name.Contains(search.SrchQuickSearch));
-        else
-            query = query.WhereIf(search.SerchProjectCode.HasValue, p => p.ProjectDocument.ProjectCode == search.SerchProjectCode);
-
-        return query
+        return Filter(_unitOfWork.RequestDocumentRepo.GetAllQueryable().Where(p => p.UserCode == actionBy), search)
             .OrderByDescending(p => p.RequestDocumentCode)
             .Select(p => new RequestDocumentGridDto
             {
@@ -69,6 +60,18 @@ public class RequestDocumentAppService : IRequestDocumentAppService, ILogData
                 CanUploadFiles = p.RequestStatus == (byte)RequestDocomentStatus.Approved && p.UploadeStatus == null,
             })
             .ToPagingResult(search.PagingRequest);
+    }
+
+    /// <summary>
+    /// The quick search over the document's serial, description, type and project names, or else
+    /// the project filter; shared with the approval screen.
+    /// </summary>
+    internal static IQueryable<RequestDocument> Filter(IQueryable<RequestDocument> query, ArchiveCommonSearchDto search)
+    {
+        if (search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch))
+            return query.Where(
+                p => p.ProjectDocument.Description.Contains(search.SrchQuickSearch) || p.ProjectDocument.SerialNo.Contains(search.SrchQuickSearch) || p.ProjectDocument.DocumentType.Name.Contains(search.SrchQuickSearch) || p.ProjectDocument.DocumentType.Arabic_Name.Contains(search.SrchQuickSearch) || p.ProjectDocument.Project.Name.Contains(search.SrchQuickSearch) || p.ProjectDocument.Project.Arabic_Name.Contains(search.SrchQuickSearch));
+        return query.WhereIf(search.SerchProjectCode.HasValue, p => p.ProjectDocument.ProjectCode == search.SerchProjectCode);
     }
 
     public void AddRequest(int projectDocumentCode, DateTime date, int actionBy)

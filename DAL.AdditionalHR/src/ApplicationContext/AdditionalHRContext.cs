@@ -9,18 +9,11 @@ namespace DAL.AdditionalHR.ApplicationContext
     /// </summary>
     public class AdditionalHRContext : DbContext
     {
-        public AdditionalHRContext() { }
         public AdditionalHRContext(DbContextOptions<AdditionalHRContext> options) : base(options)
         {
         }
 
         public virtual DbSet<Orientation> Orientations { get; set; }
-        public virtual DbSet<OrientationsQuestion> OrientationsQuestions { get; set; }
-        public virtual DbSet<OrientationsFile> OrientationsFiles { get; set; }
-        public virtual DbSet<OrientationsFilesSubtitle> OrientationsFilesSubtitles { get; set; }
-        public virtual DbSet<EmployeeOrientation> EmployeeOrientations { get; set; }
-        public virtual DbSet<EmployeeOrientationAnswer> EmployeeOrientationAnswers { get; set; }
-        public virtual DbSet<Employee> Employees { get; set; }
         public virtual DbSet<SecurityUser> SecurityUsers { get; set; }
         public virtual DbSet<SystemMenu> SystemMenu { get; set; }
 

@@ -14,7 +14,7 @@ public class EmployeeOrientationAnswerConfig : IEntityTypeConfiguration<Employee
         builder.Property(e => e.Answer).HasMaxLength(2000);
 
         builder.HasOne(d => d.EmployeeOrientationNavigation)
-            .WithMany(p => p.EmployeeOrientationAnswers)
+            .WithMany()
             .HasForeignKey(d => d.EmployeeOrientationCode)
             .OnDelete(DeleteBehavior.Cascade);
 

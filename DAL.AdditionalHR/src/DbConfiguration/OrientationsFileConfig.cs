@@ -13,7 +13,7 @@ public class OrientationsFileConfig : IEntityTypeConfiguration<OrientationsFile>
 
         builder.Property(e => e.FileName).IsRequired().HasMaxLength(250);
 
-        builder.HasOne(d => d.OrientationNavigation)
+        builder.HasOne<Orientation>()
             .WithMany(p => p.OrientationsFiles)
             .HasForeignKey(d => d.OrientationCode)
             .OnDelete(DeleteBehavior.Cascade);

@@ -14,7 +14,7 @@ public class OrientationsFilesSubtitleConfig : IEntityTypeConfiguration<Orientat
         builder.Property(e => e.LanguageCode).HasMaxLength(10);
         builder.Property(e => e.FileName).IsRequired().HasMaxLength(250);
 
-        builder.HasOne(d => d.OrientationsFileNavigation)
+        builder.HasOne<OrientationsFile>()
             .WithMany(p => p.OrientationsFilesSubtitles)
             .HasForeignKey(d => d.OrientationFileCode)
             .OnDelete(DeleteBehavior.Cascade);

@@ -14,7 +14,7 @@ public class OrientationsQuestionConfig : IEntityTypeConfiguration<OrientationsQ
         builder.Property(e => e.Question).IsRequired().HasMaxLength(500);
         builder.Property(e => e.Arabic_Question).IsRequired().HasMaxLength(500);
 
-        builder.HasOne(d => d.OrientationNavigation)
+        builder.HasOne<Orientation>()
             .WithMany(p => p.OrientationsQuestions)
             .HasForeignKey(d => d.OrientationCode)
             .OnDelete(DeleteBehavior.Cascade);

@@ -11,5 +11,4 @@ public class EmployeeOrientation
     public bool IsClosed { get; set; }
 
     public virtual Orientation OrientationNavigation { get; set; }
-    public virtual ICollection<EmployeeOrientationAnswer> EmployeeOrientationAnswers { get; set; }
 }

@@ -9,6 +9,5 @@ public class OrientationsFile
     public int OrientationCode { get; set; }
     public string FileName { get; set; }
 
-    public virtual Orientation OrientationNavigation { get; set; }
     public virtual ICollection<OrientationsFilesSubtitle> OrientationsFilesSubtitles { get; set; }
 }

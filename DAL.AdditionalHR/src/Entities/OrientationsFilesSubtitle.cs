@@ -9,6 +9,4 @@ public class OrientationsFilesSubtitle
     public int OrientationFileCode { get; set; }
     public string LanguageCode { get; set; }
     public string FileName { get; set; }
-
-    public virtual OrientationsFile OrientationsFileNavigation { get; set; }
 }

@@ -10,6 +10,4 @@ public class OrientationsQuestion
     public int QuestionTypeCode { get; set; }
     public string Question { get; set; }
     public string Arabic_Question { get; set; }
-
-    public virtual Orientation OrientationNavigation { get; set; }
 }

@@ -14,7 +14,6 @@ namespace DAL.Recruitment.ApplicationContext
         }
 
         public virtual DbSet<RecruitEmployee> RecruitEmployees { get; set; }
-        public virtual DbSet<ForeignerUser> ForeignerUsers { get; set; }
         public virtual DbSet<RecruitEmployeeExperiance> RecruitEmployeeExperiances { get; set; }
         public virtual DbSet<RecruitEmployeeContact> RecruitEmployeeContacts { get; set; }
         public virtual DbSet<RecruitEmployeeReference> RecruitEmployeeReferences { get; set; }
@@ -22,7 +21,6 @@ namespace DAL.Recruitment.ApplicationContext
         public virtual DbSet<RecruitJob> RecruitJobs { get; set; }
         public virtual DbSet<JobOffer> JobOffers { get; set; }
         public virtual DbSet<JobOfferDetail> JobOfferDetails { get; set; }
-        public virtual DbSet<JobOfferParameter> JobOfferParameters { get; set; }
         public virtual DbSet<RecruitJobOfferParameter> RecruitJobOfferParameters { get; set; }
         public virtual DbSet<EmailTemplate> EmailTemplates { get; set; }
         public virtual DbSet<SecurityUser> SecurityUsers { get; set; }

@@ -417,10 +417,6 @@ public class OrientationAppService : IOrientationAppService
     /// </summary>
     private static void UpdateFolder(int orientationCode, List<string> removedFiles, List<string> newFiles, int actionBy)
     {
-        if (!removedFiles.Any() && !newFiles.Any())
-        {
-            return;
-        }
         string folder = OrientationFolder(orientationCode);
         foreach (string fileName in removedFiles)
         {
