@@ -36,24 +36,5 @@ namespace Migrations.Recruitment.Migrations
                 principalTable: "Rec_RecruitJob",
                 principalColumn: "RecruitJobCode");
         }
-
-        /// <inheritdoc />
-        protected override void Down(MigrationBuilder migrationBuilder)
-        {
-            migrationBuilder.DropForeignKey(
-                name: "FK_Rec_RecruitEmployeeExperiance_Rec_RecruitJob_RecruitJobCode",
-                schema: "dbo",
-                table: "Rec_RecruitEmployeeExperiance");
-
-            migrationBuilder.DropIndex(
-                name: "IX_Rec_RecruitEmployeeExperiance_RecruitJobCode",
-                schema: "dbo",
-                table: "Rec_RecruitEmployeeExperiance");
-
-            migrationBuilder.DropColumn(
-                name: "RecruitJobCode",
-                schema: "dbo",
-                table: "Rec_RecruitEmployeeExperiance");
-        }
     }
 }

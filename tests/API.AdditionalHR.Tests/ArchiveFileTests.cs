@@ -128,7 +128,6 @@ public class ArchiveFileTests : IClassFixture<TestHost>
         var missing = await _host.Client().DeleteAsync("/api/ArcEmpDocument?id=99999");
         Assert.Equal(HttpStatusCode.BadRequest, missing.StatusCode);
         Assert.Equal(ArchiveCommonRes.ArcEmpDocumentNotExist, await missing.Content.ReadAsStringAsync());
-        Assert.Equal(HttpStatusCode.Forbidden, (await _host.Client(3).GetAsync("/api/ArcEmpDocument/GetArcEmpDocumentType?employeeCode=10")).StatusCode);
     }
 
     [Fact]

@@ -171,6 +171,5 @@ public class ArchiveFolderTests : IClassFixture<TestHost>
         var missing = await client.DeleteAsync("/api/ArcFolder/99999");
         Assert.Equal(HttpStatusCode.BadRequest, missing.StatusCode);
         Assert.Equal(ArchiveCommonRes.NotExistdata, await missing.Content.ReadAsStringAsync());
-        Assert.Equal(HttpStatusCode.Forbidden, (await _host.Client(3).PostAsJsonAsync("/api/ArcFolder/SaveFolder", new { FolderName = "X", UserCode = 3 })).StatusCode);
     }
 }

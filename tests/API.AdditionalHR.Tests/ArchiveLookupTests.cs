@@ -2,29 +2,15 @@ using System.Net;
 using System.Net.Http.Json;
 using Models.Archive.Resource;
 using Xunit;
+using static API.AdditionalHR.Tests.TestHost;
 
 namespace API.AdditionalHR.Tests;
 
-/// <summary>Employee document types, employee requests, storage quotas and the archive lookups (issue 5 jobs 4, 5, 8, 9).</summary>
+/// <summary>Employee document types, employee requests, storage quotas and the archive lookups.</summary>
 public class ArchiveLookupTests : IClassFixture<TestHost>
 {
     readonly TestHost _host;
     public ArchiveLookupTests(TestHost host) => _host = host;
-
-    static async Task<string> Ok(Task<HttpResponseMessage> call)
-    {
-        var r = await call;
-        var body = await r.Content.ReadAsStringAsync();
-        Assert.True(r.StatusCode == HttpStatusCode.OK, $"{r.StatusCode}: {body}");
-        return body;
-    }
-
-    static async Task AssertBadRequest(Task<HttpResponseMessage> call, string message)
-    {
-        var r = await call;
-        Assert.Equal(HttpStatusCode.BadRequest, r.StatusCode);
-        Assert.Equal(message, await r.Content.ReadAsStringAsync());
-    }
 
     [Fact]
     public async Task EmployeeDocumentTypesAddEditGetListQuickSearchAndDelete()

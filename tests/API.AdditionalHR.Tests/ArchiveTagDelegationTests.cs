@@ -2,29 +2,15 @@ using System.Net;
 using System.Net.Http.Json;
 using Models.Archive.Resource;
 using Xunit;
+using static API.AdditionalHR.Tests.TestHost;
 
 namespace API.AdditionalHR.Tests;
 
-/// <summary>Archive tags and delegations (issue 5 jobs 1-2) and one audited write, through the real Startup.</summary>
+/// <summary>Archive tags and delegations and one audited write, through the real Startup.</summary>
 public class ArchiveTagDelegationTests : IClassFixture<TestHost>
 {
     readonly TestHost _host;
     public ArchiveTagDelegationTests(TestHost host) => _host = host;
-
-    static async Task<string> Ok(Task<HttpResponseMessage> call)
-    {
-        var r = await call;
-        var body = await r.Content.ReadAsStringAsync();
-        Assert.True(r.StatusCode == HttpStatusCode.OK, $"{r.StatusCode}: {body}");
-        return body;
-    }
-
-    static async Task AssertBadRequest(Task<HttpResponseMessage> call, string message)
-    {
-        var r = await call;
-        Assert.Equal(HttpStatusCode.BadRequest, r.StatusCode);
-        Assert.Contains(message, await r.Content.ReadAsStringAsync());
-    }
 
     static HttpRequestMessage GetWithBody(string url, object body) => new(HttpMethod.Get, url) { Content = JsonContent.Create(body) };
 

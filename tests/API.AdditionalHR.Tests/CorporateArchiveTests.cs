@@ -3,6 +3,7 @@ using System.Net.Http.Json;
 using System.Text.Json;
 using Models.Archive.Resource;
 using Xunit;
+using static API.AdditionalHR.Tests.TestHost;
 
 namespace API.AdditionalHR.Tests;
 
@@ -22,13 +23,6 @@ public class CorporateArchiveTests : IClassFixture<TestHost>
         host.Sql("INSERT INTO City (CityCode, CountryCode, Name, Arabic_Name) VALUES (10, 1, 'Riyadh', 'الرياض'), (11, 1, 'Jeddah', 'جدة'), (20, 2, 'Cairo', 'القاهرة')");
         host.Grant(5, 9070, 9071, 9072, 9073, 9077, 9078, 9080, 9081);
         host.Grant(6, 9070, 9080, 9081);
-    }
-
-    static async Task<HttpResponseMessage> Ok(Task<HttpResponseMessage> call)
-    {
-        var r = await call;
-        Assert.True(r.StatusCode == HttpStatusCode.OK, $"{r.StatusCode}: {await r.Content.ReadAsStringAsync()}");
-        return r;
     }
 
     int Code(string table, string key, string serial) => _host.Scalar<int>($"SELECT {key} FROM {table} WHERE SerialNo = @serial", new { serial });
@@ -101,8 +95,7 @@ public class CorporateArchiveTests : IClassFixture<TestHost>
         Assert.Contains("Cat 202", Names(TestHost.Json(await Ok(_admin.GetAsync("/api/Category/GetCategoryList")))));
         var withNames = TestHost.Json(await Ok(_admin.GetAsync("/api/Category/GetCategoryWithContryAndCityList")));
         Assert.Contains(withNames.EnumerateArray(), e => e.GetProperty("name").GetString() == "Cat 202" && e.GetProperty("countryName").GetString() == "Egypt");
-        var serial = await Ok(_admin.GetAsync("/api/Category/GetNextSerialCategory"));
-        Assert.Equal("203", await serial.Content.ReadAsStringAsync());
+        Assert.Equal("203", await Ok(_admin.GetAsync("/api/Category/GetNextSerialCategory")));
     }
 
     [Fact]
@@ -116,7 +109,7 @@ public class CorporateArchiveTests : IClassFixture<TestHost>
         var search = TestHost.Json(await Ok(_admin.PostAsJsonAsync("/api/Project/GetAllProjectSearch", new { SerchCityCode = 20, PagingRequest = new { Page = 1, PageSize = 10 } })));
         Assert.Equal("Cairo", search.GetProperty("items")[0].GetProperty("cityName").GetString());
         Assert.Contains("Renamed project", Names(TestHost.Json(await Ok(_admin.GetAsync("/api/Project/GetProjectList")))));
-        Assert.Equal("301", await (await Ok(_admin.GetAsync("/api/Project/GetProjectNextSerial"))).Content.ReadAsStringAsync());
+        Assert.Equal("301", await Ok(_admin.GetAsync("/api/Project/GetProjectNextSerial")));
         await Ok(_admin.DeleteAsync($"/api/Project/{code}"));
         Assert.Equal(0, _host.Scalar<int>("SELECT COUNT(*) FROM Projects WHERE ProjectCode = @code", new { code }));
     }
@@ -153,7 +146,7 @@ public class CorporateArchiveTests : IClassFixture<TestHost>
         var search = TestHost.Json(await Ok(_admin.PostAsJsonAsync("/api/ArcCorpDocumentType/GetAllArcCorpDocumentTypeSearch", new { IsQuickSearch = true, SrchQuickSearch = "Contr", PagingRequest = new { Page = 1, PageSize = 10 } })));
         Assert.Equal(new[] { "Contract" }, Names(search.GetProperty("items")));
         Assert.Contains("Contract", Names(TestHost.Json(await Ok(_admin.GetAsync("/api/ArcCorpDocumentType/GetArcCorpDocumentTypeList")))));
-        Assert.Equal("501", await (await Ok(_admin.GetAsync("/api/ArcCorpDocumentType/GetArcCorpDocumentTypeNextSerial"))).Content.ReadAsStringAsync());
+        Assert.Equal("501", await Ok(_admin.GetAsync("/api/ArcCorpDocumentType/GetArcCorpDocumentTypeNextSerial")));
         await Ok(_admin.PostAsJsonAsync("/api/ArcCorpDocumentType/SaveDocumentTypePrivilegeGroup", new { EntityCode = code, SecurityGroupCode = 6, PrivilegeGroupUserDetails = new[] { 3 } }));
         var group = TestHost.Json(await Ok(_admin.GetAsync($"/api/ArcCorpDocumentType/GetDocumentTypePrivilegeGroup?entityCode={code}")))[0];
         Assert.False(group.GetProperty("allUser").GetBoolean());
@@ -181,7 +174,7 @@ public class CorporateArchiveTests : IClassFixture<TestHost>
         var detail = TestHost.Json(await Ok(user.GetAsync($"/api/ProjectDocument/GetDetail?id={code}")));
         Assert.Equal(("Edited", "Riyadh", 1), (detail.GetProperty("description").GetString(), detail.GetProperty("cityName").GetString(), detail.GetProperty("projectDocumentFiles").GetArrayLength()));
         Assert.Single(Directory.GetFiles(DocumentFolder(code)));
-        Assert.Equal("601", await (await Ok(user.GetAsync("/api/ProjectDocument/GetProjectDocumentNextSerial"))).Content.ReadAsStringAsync());
+        Assert.Equal("601", await Ok(user.GetAsync("/api/ProjectDocument/GetProjectDocumentNextSerial")));
         await Ok(user.DeleteAsync($"/api/ProjectDocument/{code}"));
         Assert.False(Directory.Exists(DocumentFolder(code)));
         Assert.Equal(0, _host.Scalar<int>("SELECT COUNT(*) FROM ProjectDocuments WHERE ProjectDocumentCode = @code", new { code }));

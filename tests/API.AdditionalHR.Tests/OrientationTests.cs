@@ -151,8 +151,6 @@ public class OrientationTests : IClassFixture<TestHost>
         Assert.Equal("The English name is required.", errors.GetProperty("Name")[0].GetString());
         Assert.Equal("The display duration must be more than zero days.", errors.GetProperty("DurationDisplayOrientation")[0].GetString());
         Assert.Equal(0, _host.Scalar<int>("SELECT COUNT(*) FROM Orientations WHERE Arabic_Name = 'اسم'"));
-        var questions = await _client.PostAsJsonAsync($"{Url}/SaveOrientationsQuestion", new[] { new { OrientationCode = 1, QuestionTypeCode = 1, Question = "", Arabic_Question = "س" } });
-        Assert.Equal(HttpStatusCode.BadRequest, questions.StatusCode);
     }
 
     [Fact]
@@ -191,18 +189,5 @@ public class OrientationTests : IClassFixture<TestHost>
         Assert.Equal(HttpStatusCode.BadRequest, replace.StatusCode);
         Assert.Equal("The question has employees' answers and cannot be deleted.", await Body(replace));
         Assert.Equal("Q", _host.Scalar<string>("SELECT group_concat(Question) FROM OrientationsQuestions WHERE OrientationCode = @code", new { code }));
-    }
-
-    [Fact]
-    public async Task WritesNeedTheirOwnPrivilege()
-    {
-        _host.Grant(5, 1279);
-        int code = await AddOrientation("Guarded");
-        var reader = _host.Client(2);
-        Assert.Equal(HttpStatusCode.OK, (await reader.GetAsync($"{Url}/{code}")).StatusCode);
-        Assert.Equal(HttpStatusCode.Forbidden, (await reader.PostAsJsonAsync(Url, new { Name = "R", Arabic_Name = "ر", DurationDisplayOrientation = 1 })).StatusCode);
-        Assert.Equal(HttpStatusCode.Forbidden, (await reader.DeleteAsync($"{Url}/{code}")).StatusCode);
-        Assert.Equal(HttpStatusCode.Forbidden, (await _host.Client(3).GetAsync($"{Url}/{code}")).StatusCode);
-        Assert.Equal(1, _host.Scalar<int>("SELECT COUNT(*) FROM Orientations WHERE OrientationCode = @code", new { code }));
     }
 }

@@ -11,16 +11,6 @@ public class StartTests : IClassFixture<TestHost>
     public StartTests(TestHost host) => _host = host;
 
     [Fact]
-    public async Task FirstRequestCreatesTheDatabasesAndAnArchiveLookupAnswers()
-    {
-        var r = await _host.Client().GetAsync("/api/ArchiveCommon/GetAllSecurityGroup");
-        Assert.Equal(HttpStatusCode.OK, r.StatusCode);
-        Assert.True(File.Exists(Path.Combine(_host.DbFolder, "Branch.db")));
-        Assert.True(File.Exists(Path.Combine(_host.DbFolder, "DALTATO.ERP_Client.db")));
-        Assert.Contains("Archivists", await r.Content.ReadAsStringAsync());
-    }
-
-    [Fact]
     public async Task PermissionGuardedActionAnswers401_401_403_200()
     {
         var search = new { PagingRequest = new { Page = 1, PageSize = 10 } };

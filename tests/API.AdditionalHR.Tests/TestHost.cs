@@ -107,5 +107,22 @@ public class TestHost : WebApplicationFactory<Program>
               ('WFStartUserTypeIndex', '20'), ('WFMaxUserTypeIndex', '21')");
     }
 
-    public static JsonElement Json(HttpResponseMessage r) => JsonDocument.Parse(r.Content.ReadAsStringAsync().GetAwaiter().GetResult()).RootElement;
+    public static JsonElement Json(HttpResponseMessage r) => Json(r.Content.ReadAsStringAsync().GetAwaiter().GetResult());
+    public static JsonElement Json(string body) => JsonDocument.Parse(body).RootElement;
+
+    /// <summary>Asserts 200 and returns the body.</summary>
+    public static async Task<string> Ok(Task<HttpResponseMessage> call)
+    {
+        var r = await call;
+        var body = await r.Content.ReadAsStringAsync();
+        Xunit.Assert.True(r.StatusCode == System.Net.HttpStatusCode.OK, $"{r.StatusCode}: {body}");
+        return body;
+    }
+
+    public static async Task AssertBadRequest(Task<HttpResponseMessage> call, string message)
+    {
+        var r = await call;
+        Xunit.Assert.Equal(System.Net.HttpStatusCode.BadRequest, r.StatusCode);
+        Xunit.Assert.Equal(message, await r.Content.ReadAsStringAsync());
+    }
 }

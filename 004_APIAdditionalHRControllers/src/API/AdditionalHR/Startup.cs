@@ -49,7 +49,7 @@ namespace API.AdditionalHR
                 {
                     options.SerializerSettings.ReferenceLoopHandling = ReferenceLoopHandling.Ignore;
                 });
-            services.AddFluentValidation(fv => { fv.RegisterValidatorsFromAssemblies(AppDomain.CurrentDomain.GetAssemblies()); fv.ImplicitlyValidateRootCollectionElements = true; });
+            services.AddFluentValidation(fv => fv.RegisterValidatorsFromAssemblies(AppDomain.CurrentDomain.GetAssemblies()));
 
             services.AddDbContext<AdditionalHRContext>(options => options.UseSqlServer(ConnectionStringData.GetConnectionString(connectionString: null, dbServer: ServerName, dbName: Database), x => x.MigrationsAssembly("Migrations.AdditionalHR")), ServiceLifetime.Transient, ServiceLifetime.Scoped);
             services.AddDbContext<DAL.Recruitment.ApplicationContext.RecruitmentContext>(options => options.UseSqlServer(ConnectionStringData.GetConnectionString(connectionString: null, dbServer: ServerName, dbName: Database), x => x.MigrationsAssembly("Migrations.Recruitment")), ServiceLifetime.Transient, ServiceLifetime.Scoped);
