@@ -15,5 +15,8 @@ namespace LoggingDB
         public string IPAddress { get; set; }
         public string UserNameWin { get; set; }
         public DateTime ActionDate { get; set; }
+
+        /// <summary>An added row's entry: its key and values are read again when the row is logged, after the save.</summary>
+        internal Microsoft.EntityFrameworkCore.ChangeTracking.EntityEntry AddedEntry;
     }
 }

@@ -31,8 +31,8 @@ namespace LoggingDB
         }
 
         /// <summary>
-        /// One audit row per added, modified or deleted entry, read before SaveChanges (so keys of
-        /// added rows may still be temporary). Values are JSON objects of column name to value.
+        /// One audit row per added, modified or deleted entry, read before SaveChanges; an added row's
+        /// key and values are read again in Log, once saved. Values are JSON objects of column name to value.
         /// </summary>
         public List<AuditDataModel> GetLogEntries(List<EntityEntry> entries, LogDataModel logData)
         {
@@ -70,7 +70,8 @@ namespace LoggingDB
                     MenuDescription = logData.MenuDescription,
                     IPAddress = logData.IPAddress,
                     UserNameWin = logData.UserNameWin,
-                    ActionDate = DateTime.Now
+                    ActionDate = DateTime.Now,
+                    AddedEntry = entry.State == EntityState.Added ? entry : null
                 });
             }
             return result;
@@ -81,6 +82,12 @@ namespace LoggingDB
         {
             if (entries == null || entries.Count == 0)
                 return 0;
+            foreach (var added in entries.Where(e => e.AddedEntry != null))
+            {
+                added.KeyValues = JsonSerializer.Serialize(added.AddedEntry.Properties.Where(p => p.Metadata.IsPrimaryKey())
+                    .ToDictionary(p => p.Metadata.Name, p => p.CurrentValue));
+                added.NewValues = JsonSerializer.Serialize(added.AddedEntry.Properties.ToDictionary(p => p.Metadata.Name, p => p.CurrentValue));
+            }
             using var connection = new SqlConnection(_connectionString);
             return connection.Execute(@"INSERT INTO AuditData (TableName, KeyValues, ActionType, OldValues, NewValues, UserCode,
 UserDescription, MenuCode, MenuDescription, IPAddress, UserNameWin, ActionDate)

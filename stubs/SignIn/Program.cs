@@ -1,5 +1,6 @@
 // Stand-in for the ERP's sign-in service: prints a signed token (HS256, key Jwt:Key of the API's
-// appsettings.json) for the user code given as first argument; a second argument names another settings file.
+// appsettings.json, read from the current folder: the project root) for the user code given as first argument;
+// a second argument names another settings file.
 using System.IdentityModel.Tokens.Jwt;
 using System.Security.Claims;
 using System.Text;
@@ -11,7 +12,7 @@ if (args.Length < 1 || !int.TryParse(args[0], out var userCode))
     Console.Error.WriteLine("usage: SignIn <userCode> [appsettings.json]");
     return 1;
 }
-var settingsPath = args.Length > 1 ? args[1] : "/work/main/004_APIAdditionalHRControllers/appsettings.json";
+var settingsPath = args.Length > 1 ? args[1] : Path.Combine("004_APIAdditionalHRControllers", "appsettings.json");
 using var settings = JsonDocument.Parse(File.ReadAllText(settingsPath));
 var key = settings.RootElement.GetProperty("Jwt").GetProperty("Key").GetString();
 

@@ -17,6 +17,12 @@ namespace System.Data.SqlClient
             SqliteFile.Opened(this);
         }
 
+        public override void Close()
+        {
+            if (!AmbientTransaction.HoldClose(this))
+                base.Close();
+        }
+
         public override SqlCommand CreateCommand() => new SqlCommand { Connection = this, Transaction = Transaction };
     }
 

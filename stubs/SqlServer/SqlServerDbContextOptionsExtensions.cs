@@ -14,7 +14,7 @@ namespace Microsoft.EntityFrameworkCore
             var mapped = string.IsNullOrEmpty(connectionString) ? null : SqliteFile.Map(connectionString);
             optionsBuilder.UseSqlite(mapped, o => sqlServerOptionsAction?.Invoke(new SqlServerDbContextOptionsBuilder(o)));
             optionsBuilder.ReplaceService<IMigrator, SqlServerMigrator>();
-            // SQL Server enlists in a TransactionScope; SQLite cannot, so its statements run outside it.
+            // EF leaves a TransactionScope to the provider; the stand-in's connections join it (AmbientTransaction).
             optionsBuilder.ConfigureWarnings(w => w.Ignore(Diagnostics.RelationalEventId.AmbientTransactionWarning));
             var core = optionsBuilder.Options.FindExtension<CoreOptionsExtension>();
             if (core?.Interceptors?.Contains(SqliteFile.Interceptor) != true)

@@ -183,7 +183,9 @@ public class ArchiveFileTests : IClassFixture<TestHost>
         }
         Assert.Equal(ArchiveCommonRes.MsgInvalidFileSize, await Save(new { SaveFiles = new[] { new { FileName = "big.bin", FolderCode = 1, FileSize = 26214401 } } }));
         _host.Sql("UPDATE SecurityUser SET MaxStorageSize = 1 WHERE SecurityUserCode = 3");
-        Assert.Equal(ArchiveCommonRes.UserReachedMaxStorageSize, await Save(new { SaveFiles = new[] { new { FileName = "two-mb.bin", FolderCode = 2, FileSize = 2 * 1048576 } } }));
+        Assert.Equal(ArchiveCommonRes.UserReachedMaxStorageSize, await Save(new { SaveFiles = new[] { new { FileName = "two-mb.bin", FolderCode = 2, FileSize = 614400 },
+            new { FileName = "t.txt", FolderCode = 2, FileSize = 614400 } }, SaveTags = new[] { new { Name = "over-quota" } } }));
+        Assert.Equal(0, _host.Scalar<int>("SELECT COUNT(*) FROM Arc_Tages WHERE Name = 'over-quota'"));
         _host.Sql("INSERT INTO Arc_Tages (Name, CreatedBy, CreationDate) VALUES ('Taken', 1, '2026-01-01')");
         Assert.Equal(ArchiveCommonRes.OneOfNameUsedBeforeValidation,
             await Save(new { SaveFiles = new[] { new { FileName = "t.txt", FolderCode = 1, FileSize = 1 } }, SaveTags = new[] { new { Name = "taken" } } }));

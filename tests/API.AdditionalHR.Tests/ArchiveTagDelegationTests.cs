@@ -31,7 +31,7 @@ public class ArchiveTagDelegationTests : IClassFixture<TestHost>
         Assert.Equal(1, _host.Scalar<int>("SELECT CreatedBy FROM Arc_Tages WHERE TageCode = @id", new { id }));
 
         var page = TestHost.Json(await c.PostAsJsonAsync("/api/ArcTage/GetAllArcTageSearch",
-            new { IsQuickSearch = true, SrchQuickSearch = "Inv", PagingRequest = new { Page = 1, PageSize = 10 } }));
+            new { IsQuickSearch = true, SrchQuickSearch = "PAI", PagingRequest = new { Page = 1, PageSize = 10 } }));
         Assert.Equal(1, page.GetProperty("count").GetInt32());
         Assert.Equal("paid", page.GetProperty("items")[0].GetProperty("description").GetString());
         Assert.Contains("\"contract\"", await Ok(c.GetAsync("/api/ArcTage/GetAllTagsName")));
@@ -101,6 +101,7 @@ public class ArchiveTagDelegationTests : IClassFixture<TestHost>
         var c = _host.Client();
         c.DefaultRequestHeaders.Add("IsAuditingDataEnabled", "true");
         await Ok(c.PostAsJsonAsync("/api/ArcTage", new { Name = "Audited" }));
-        Assert.True(_host.Scalar<long>("SELECT COUNT(*) FROM AuditData WHERE TableName = 'Arc_Tages' AND ActionType = 'Added' AND NewValues LIKE '%Audited%' AND UserCode = 1", db: "BranchLog") > 0);
+        var code = _host.Scalar<int>("SELECT TageCode FROM Arc_Tages WHERE Name = 'Audited'");
+        Assert.Equal($"{{\"TageCode\":{code}}}", _host.Scalar<string>("SELECT KeyValues FROM AuditData WHERE TableName = 'Arc_Tages' AND ActionType = 'Added' AND NewValues LIKE '%Audited%' AND UserCode = 1", db: "BranchLog"));
     }
 }
