@@ -160,15 +160,19 @@ public class ArchiveFileTests : IClassFixture<TestHost>
     [Fact]
     public async Task DeleteFileRemovesTheRowTagsAndTheFileOnDisk()
     {
+        // User 1 saves into folder 2 of user 3: the file lies under the folder owner's code.
         _host.PutUpload("TempArchive/0000001", "old-notes.txt");
-        await _host.Client().PostAsJsonAsync("/api/ArcFile/SaveFile",
-            new { SaveFiles = new[] { new { FileName = "old-notes.txt", FolderCode = 1 } }, SaveTags = new[] { new { Name = "old" } } });
+        var saved = await _host.Client().PostAsJsonAsync("/api/ArcFile/SaveFile",
+            new { SaveFiles = new[] { new { FileName = "old-notes.txt", FolderCode = 2 } }, SaveTags = new[] { new { Name = "old" } } });
+        Assert.Equal(HttpStatusCode.OK, saved.StatusCode);
+        var stored = Path.Combine(_host.BranchFolder, "Archive", "0000003", "2", "old-notes.txt");
+        Assert.True(File.Exists(stored));
         var code = _host.Scalar<int>("SELECT FileCode FROM Arc_File WHERE FileName = 'old-notes.txt'");
         var r = await _host.Client().DeleteAsync($"/api/ArcFile/{code}");
         Assert.Equal(HttpStatusCode.OK, r.StatusCode);
         Assert.Equal(0, _host.Scalar<int>("SELECT COUNT(*) FROM Arc_File WHERE FileCode = @code", new { code }));
         Assert.Equal(0, _host.Scalar<int>("SELECT COUNT(*) FROM Arc_FileTages WHERE FileCode = @code", new { code }));
-        Assert.False(File.Exists(UserFile("old-notes.txt")));
+        Assert.False(File.Exists(stored));
     }
 
     [Fact]

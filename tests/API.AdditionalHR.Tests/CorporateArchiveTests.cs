@@ -23,6 +23,7 @@ public class CorporateArchiveTests : IClassFixture<TestHost>
         host.Sql("INSERT INTO City (CityCode, CountryCode, Name, Arabic_Name) VALUES (10, 1, 'Riyadh', 'الرياض'), (11, 1, 'Jeddah', 'جدة'), (20, 2, 'Cairo', 'القاهرة')");
         host.Grant(5, 9070, 9071, 9072, 9073, 9077, 9078, 9080, 9081);
         host.Grant(6, 9070, 9080, 9081);
+        host.Sql("UPDATE SecurityUser SET UserTypeCode = 10 WHERE SecurityUserCode = 2");
     }
 
     int Code(string table, string key, string serial) => _host.Scalar<int>($"SELECT {key} FROM {table} WHERE SerialNo = @serial", new { serial });
@@ -123,6 +124,11 @@ public class CorporateArchiveTests : IClassFixture<TestHost>
         var groups = TestHost.Json(await Ok(_admin.GetAsync($"/api/Project/GetProjectPrivilegeGroup?entityCode={project}"))).EnumerateArray().ToList();
         Assert.Equal(new[] { (5, true), (6, false) }, groups.Select(g => (g.GetProperty("securityGroupCode").GetInt32(), g.GetProperty("allUser").GetBoolean())).OrderBy(g => g.Item1));
         Assert.Equal(3, _host.Scalar<int>("SELECT d.UserCode FROM PrivilegeGroupUserDetails d JOIN PrivilegeGroups g ON g.PrivilegeGroupCode = d.PrivilegeGroupCode WHERE g.EntityCode = @project AND g.PrivilegeRelatedCode = 1", new { project }));
+        Assert.Contains("Prj 400", Names(TestHost.Json(await Ok(_host.Client(2).GetAsync("/api/ProjectDocument/GetProjectListByPrivileg")))));
+        // narrowed to user 1, group 5 no longer gives the project to its user 2
+        var allUsers = groups.First(g => g.GetProperty("securityGroupCode").GetInt32() == 5).GetProperty("privilegeGroupCode").GetInt32();
+        await Ok(_admin.PostAsJsonAsync("/api/Project/SaveProjectPrivilegeGroup", new { PrivilegeGroupCode = allUsers, EntityCode = project, SecurityGroupCode = 5, PrivilegeGroupUserDetails = new[] { 1 } }));
+        Assert.DoesNotContain("Prj 400", Names(TestHost.Json(await Ok(_host.Client(2).GetAsync("/api/ProjectDocument/GetProjectListByPrivileg")))));
         var twice = await _admin.PostAsJsonAsync("/api/Project/SaveProjectPrivilegeGroup", new { EntityCode = project, SecurityGroupCode = 5 });
         Assert.Equal((HttpStatusCode.BadRequest, ArchiveCommonRes.MsgCantAddSecurityGroupCodeMoreThanOne), (twice.StatusCode, await twice.Content.ReadAsStringAsync()));
         var removed = groups.First(g => g.GetProperty("securityGroupCode").GetInt32() == 6).GetProperty("privilegeGroupCode").GetInt32();
@@ -166,14 +172,16 @@ public class CorporateArchiveTests : IClassFixture<TestHost>
         var user = _host.Client(2);
         var got = TestHost.Json(await Ok(user.GetAsync($"/api/ProjectDocument/{code}")));
         Assert.Equal(new[] { "plan.pdf", "site.jpg" }, Names(got.GetProperty("projectDocumentFiles"), "fileName").OrderBy(x => x));
+        _host.PutUpload("TempArchive/0000002", "extra.txt");
         await Ok(user.PutAsJsonAsync("/api/ProjectDocument", new
         {
             ProjectDocumentCode = code, SerialNo = "600", Description = "Edited", CountryCode = 1, CityCode = 10, CategoryCode = got.GetProperty("categoryCode").GetInt32(),
             ProjectCode = project, DocumentTypeCode = type, ProjectDocumentFiles = got.GetProperty("projectDocumentFiles").EnumerateArray().Where(f => f.GetProperty("fileName").GetString() == "plan.pdf")
+                .Cast<object>().Append(new { FileName = "extra.txt" })
         }));
         var detail = TestHost.Json(await Ok(user.GetAsync($"/api/ProjectDocument/GetDetail?id={code}")));
-        Assert.Equal(("Edited", "Riyadh", 1), (detail.GetProperty("description").GetString(), detail.GetProperty("cityName").GetString(), detail.GetProperty("projectDocumentFiles").GetArrayLength()));
-        Assert.Single(Directory.GetFiles(DocumentFolder(code)));
+        Assert.Equal(("Edited", "Riyadh", 2), (detail.GetProperty("description").GetString(), detail.GetProperty("cityName").GetString(), detail.GetProperty("projectDocumentFiles").GetArrayLength()));
+        Assert.Equal(2, Directory.GetFiles(DocumentFolder(code)).Length);
         Assert.Equal("601", await Ok(user.GetAsync("/api/ProjectDocument/GetProjectDocumentNextSerial")));
         await Ok(user.DeleteAsync($"/api/ProjectDocument/{code}"));
         Assert.False(Directory.Exists(DocumentFolder(code)));
@@ -214,6 +222,11 @@ public class CorporateArchiveTests : IClassFixture<TestHost>
     {
         var (_, _, document) = await Document("900", true, "old.pdf");
         var requester = _host.Client(3);
+        // no request by the document's author, nor on a type that needs no approval
+        await AssertBadRequest(_host.Client(2).PostAsync($"/api/ProjectDocument/AddRequestProjectDocument?projectDocumentCode={document}", null), ArchiveCommonRes.SaveFailed);
+        var (_, _, memo) = await Document("901");
+        await AssertBadRequest(requester.PostAsync($"/api/ProjectDocument/AddRequestProjectDocument?projectDocumentCode={memo}", null), ArchiveCommonRes.SaveFailed);
+        Assert.Equal(0, _host.Scalar<int>("SELECT COUNT(*) FROM ProjectDocuments WHERE ProjectDocumentCode IN (@document, @memo) AND IsBlocked = 1", new { document, memo }));
         await Ok(requester.PostAsync($"/api/ProjectDocument/AddRequestProjectDocument?projectDocumentCode={document}", null));
         Assert.Equal(1, _host.Scalar<int>("SELECT IsBlocked FROM ProjectDocuments WHERE ProjectDocumentCode = @document", new { document }));
         var again = await requester.PostAsync($"/api/ProjectDocument/AddRequestProjectDocument?projectDocumentCode={document}", null);
@@ -246,14 +259,21 @@ public class CorporateArchiveTests : IClassFixture<TestHost>
     [Fact]
     public async Task RefusedRequestUnblocksAndTakesNoFiles()
     {
-        var (_, _, document) = await Document("950", true);
+        var (_, type, document) = await Document("950", true);
         var user = _host.Client(2);
-        await Ok(user.PostAsync($"/api/ProjectDocument/AddRequestProjectDocument?projectDocumentCode={document}", null));
+        await Ok(_host.Client(3).PostAsync($"/api/ProjectDocument/AddRequestProjectDocument?projectDocumentCode={document}", null));
         var code = _host.Scalar<int>("SELECT RequestDocumentCode FROM RequestDocuments WHERE ProjectDocumentCode = @document", new { document });
+        // the type's user types name who decides: without user 2's type 10, user 2 may not
+        _host.Sql("DELETE FROM DocumentTypeUserTypes WHERE DocumentTypeCode = @type AND UserTypeCode = 10", new { type });
+        var row = TestHost.Json(await Ok(user.PostAsJsonAsync("/api/ApproveDocument/GetAllApproveDocumentSearch", Page))).GetProperty("items").EnumerateArray()
+            .First(r => r.GetProperty("requestDocumentCode").GetInt32() == code);
+        Assert.False(row.GetProperty("canApprove").GetBoolean());
+        await AssertBadRequest(user.PostAsJsonAsync("/api/ApproveDocument/SaveApproveRequest", new { RequestDocumentCode = code, ApproveStatus = 2 }), ArchiveCommonRes.SaveFailed);
+        _host.Sql("INSERT INTO DocumentTypeUserTypes (DocumentTypeCode, UserTypeCode) VALUES (@type, 10)", new { type });
         await Ok(user.PostAsJsonAsync("/api/ApproveDocument/SaveApproveRequest", new { RequestDocumentCode = code, ApproveStatus = 2 }));
         Assert.Equal((0, 2), (_host.Scalar<int>("SELECT IsBlocked FROM ProjectDocuments WHERE ProjectDocumentCode = @document", new { document }), _host.Scalar<int>("SELECT RequestStatus FROM RequestDocuments WHERE RequestDocumentCode = @code", new { code })));
-        _host.PutUpload("TempArchive/0000002", "late.pdf");
-        var upload = await user.PostAsJsonAsync("/api/RequestDocument/SaveRequestDocumentFiles", new { RequestDocumentCode = code, RequestDocumentFiles = new[] { new { FileName = "late.pdf" } } });
+        _host.PutUpload("TempArchive/0000003", "late.pdf");
+        var upload = await _host.Client(3).PostAsJsonAsync("/api/RequestDocument/SaveRequestDocumentFiles", new { RequestDocumentCode = code, RequestDocumentFiles = new[] { new { FileName = "late.pdf" } } });
         Assert.Equal((HttpStatusCode.BadRequest, ArchiveCommonRes.SaveFailed), (upload.StatusCode, await upload.Content.ReadAsStringAsync()));
     }
 
