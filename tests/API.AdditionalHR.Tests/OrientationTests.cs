@@ -50,7 +50,11 @@ public class OrientationTests : IClassFixture<TestHost>
         Assert.Equal(1, got.GetProperty("audit").GetProperty("createdBy").GetInt32());
         Assert.Equal("intro.mp4", got.GetProperty("orientationsFiles").EnumerateArray().Single().GetProperty("fileName").GetString());
 
-        await AddOrientation("Welcome");
+        // A save without files touches no folder, so it needs no known branch.
+        var noBranch = _host.Client();
+        noBranch.DefaultRequestHeaders.Remove("BranchId");
+        noBranch.DefaultRequestHeaders.Add("BranchId", "9");
+        Assert.Equal(HttpStatusCode.OK, (await noBranch.PostAsJsonAsync(Url, new { Name = "Welcome", Arabic_Name = "أهلا", DurationDisplayOrientation = 30 })).StatusCode);
         var search = TestHost.Json(await _client.PostAsJsonAsync($"{Url}/GetAllSearch",
             new { IsQuickSearch = true, SrchQuickSearch = "Safety", PagingRequest = new { Page = 1, PageSize = 10 } }));
         Assert.Equal(1, search.GetProperty("count").GetInt32());
@@ -189,5 +193,21 @@ public class OrientationTests : IClassFixture<TestHost>
         Assert.Equal(HttpStatusCode.BadRequest, replace.StatusCode);
         Assert.Equal("The question has employees' answers and cannot be deleted.", await Body(replace));
         Assert.Equal("Q", _host.Scalar<string>("SELECT group_concat(Question) FROM OrientationsQuestions WHERE OrientationCode = @code", new { code }));
+
+        // Files and subtitles share one folder: a name the orientation holds, or one the request repeats, is refused.
+        int named = await AddOrientation("Names", "safety.mp4", "fire.mp4");
+        int FileCode(string file) => _host.Scalar<int>("SELECT OrientationFileCode FROM OrientationsFiles WHERE OrientationCode = @named AND FileName = @file", new { named, file });
+        _host.PutUpload(Temp, "en.vtt", "WEBVTT safety");
+        Assert.Equal(HttpStatusCode.OK, (await _client.PostAsJsonAsync($"{Url}/SaveOrientationsFilesSubtitle?orientationCode={named}",
+            new[] { new { OrientationFileCode = FileCode("safety.mp4"), LanguageCode = "en", FileName = "en.vtt" } })).StatusCode);
+        _host.PutUpload(Temp, "en.vtt", "WEBVTT fire");
+        var again = await _client.PostAsJsonAsync($"{Url}/SaveOrientationsFilesSubtitle?orientationCode={named}",
+            new[] { new { OrientationFileCode = FileCode("fire.mp4"), LanguageCode = "en", FileName = "en.vtt" } });
+        Assert.Equal((HttpStatusCode.BadRequest, "The orientation already has a file of this name."), (again.StatusCode, await Body(again)));
+        Assert.Equal("WEBVTT safety", File.ReadAllText(Path.Combine(OrientationFolder(named), "en.vtt")));
+        _host.PutUpload(Temp, "twice.mp4");
+        var twice = await _client.PostAsJsonAsync(Url, new { Name = "Twice", Arabic_Name = "مرتين", DurationDisplayOrientation = 3, OrientationsFiles = new[] { new { FileName = "twice.mp4" }, new { FileName = "twice.mp4" } } });
+        Assert.Equal((HttpStatusCode.BadRequest, "The orientation already has a file of this name."), (twice.StatusCode, await Body(twice)));
+        Assert.Equal(0, _host.Scalar<int>("SELECT COUNT(*) FROM Orientations WHERE Name = 'Twice'"));
     }
 }

@@ -29,5 +29,6 @@ namespace Models.AdditionalHR.Resource
         public static string FileNotExist => ResourceManager.GetString("FileNotExist", Culture);
         public static string OrientationHasEmployees => ResourceManager.GetString("OrientationHasEmployees", Culture);
         public static string QuestionHasAnswers => ResourceManager.GetString("QuestionHasAnswers", Culture);
+        public static string FileNameAlreadyExist => ResourceManager.GetString("FileNameAlreadyExist", Culture);
     }
 }

@@ -89,6 +89,7 @@ public class OrientationAppService : IOrientationAppService
                 _unitOfWork.OrientationsFileRepo.Remove(file);
             }
         }
+        CheckNewFileNames(model.OrientationCode ?? 0, removedFiles, newFiles);
         foreach (string fileName in newFiles)
         {
             entity.OrientationsFiles.Add(new OrientationsFile() { FileName = fileName });
@@ -208,6 +209,7 @@ public class OrientationAppService : IOrientationAppService
                 subtitle.LanguageCode = dto.LanguageCode;
             }
         }
+        CheckNewFileNames(orientationCode, removedFiles, newFiles);
         int result = _unitOfWork.Commit();
 
         UpdateFolder(orientationCode, removedFiles, newFiles, actionBy);
@@ -412,11 +414,30 @@ public class OrientationAppService : IOrientationAppService
     }
 
     /// <summary>
+    /// Files and subtitles share the orientation's folder under their uploaded names, so a new name may
+    /// be neither one the orientation keeps nor one the request repeats.
+    /// </summary>
+    private void CheckNewFileNames(int orientationCode, List<string> removedFiles, List<string> newFiles)
+    {
+        List<string> keptFiles = _unitOfWork.OrientationsFileRepo.GetAllQueryable().Where(f => f.OrientationCode == orientationCode)
+            .Select(f => new { f.FileName, Subtitles = f.OrientationsFilesSubtitles.Select(s => s.FileName).ToList() }).ToList()
+            .SelectMany(f => f.Subtitles.Append(f.FileName)).Where(f => !removedFiles.Contains(f)).ToList();
+        if (newFiles.Distinct().Count() != newFiles.Count || newFiles.Any(keptFiles.Contains))
+        {
+            throw new CustomException(OrientationRes.FileNameAlreadyExist);
+        }
+    }
+
+    /// <summary>
     /// Deletes the removed files first, so a new file of the same name survives, then moves the new
-    /// ones in from the temp folder.
+    /// ones in from the temp folder. A save that removes and adds no file touches no folder.
     /// </summary>
     private static void UpdateFolder(int orientationCode, List<string> removedFiles, List<string> newFiles, int actionBy)
     {
+        if (!removedFiles.Any() && !newFiles.Any())
+        {
+            return;
+        }
         string folder = OrientationFolder(orientationCode);
         foreach (string fileName in removedFiles)
         {
