@@ -17,6 +17,7 @@ public class JobOfferDto
     public DateTime? CreationDate { get; set; }
     public string CreationDateHijri { get; set; }
     public string OfferFileName { get; set; }
+    public string OfferSignatureFileName { get; set; }
     public List<JobOfferDetailDto> JobOfferDetails { get; set; }
     public string EmailSubject { get; set; }
     public string EmailContent { get; set; }

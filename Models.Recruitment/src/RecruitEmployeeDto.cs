@@ -24,6 +24,8 @@ public class RecruitEmployeeDto
     public string IdentityNumber { get; set; }
     public DateTime? BirthDate { get; set; }
     public string DrivingLicenseIssuePlace { get; set; }
+    public bool? HaveValidVisa { get; set; }
+    public byte? AbilityWorkInCountry { get; set; }
     public string CVFilePath { get; set; }
     public string CVFilePathUrl { get; set; }
     public string CountryKey { get; set; }

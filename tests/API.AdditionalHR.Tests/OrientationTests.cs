@@ -99,7 +99,7 @@ public class OrientationTests : IClassFixture<TestHost>
 
         var subtitles = TestHost.Json(await _client.GetAsync($"{Url}/GetOrientationsFilesSubtitles/{fileCode}"));
         Assert.Equal("ar", subtitles.EnumerateArray().Single().GetProperty("languageCode").GetString());
-        string folderUrl = $"http://localhost_DC/Branch1/Orientation/{code:0000000}/";
+        string folderUrl = $"http://localhost/ERP_DC/Branch1/Orientation/{code:0000000}/";
         var subtitled = TestHost.Json(await _client.GetAsync($"{Url}/GetOrientationSubtitledFiles/{fileCode}"));
         Assert.Equal(folderUrl + "a.ar.vtt", subtitled[0].GetProperty("fileUrl").GetString());
 

@@ -89,6 +89,9 @@ public class RecruitmentTests : IClassFixture<TestHost>
         Assert.True(File.Exists(Path.Combine(_host.BranchFolder, "Recruitment/PersonalData", code.ToString("0000000"), "sara.pdf")));
         Assert.False(File.Exists(temp));
         Assert.Equal(1, _host.Scalar<int>("SELECT u.IsOffline FROM Rec_RecruitEmployee e JOIN ForeignerUser u ON u.ForeignerUserCode = e.ForeignerUserCode WHERE e.RecruitEmployeeCode = @code AND e.CVFilePath = 'sara.pdf'", new { code }));
+        _host.Sql("UPDATE Rec_RecruitEmployee SET HaveValidVisa = 1, AbilityWorkInCountry = 2 WHERE RecruitEmployeeCode = @code", new { code });
+        Svc<ICVBankService>().SaveOfflineCv(Svc<ICVBankService>().GetById(code), 1);
+        Assert.Equal("1 2", _host.Scalar<string>("SELECT HaveValidVisa || ' ' || AbilityWorkInCountry FROM Rec_RecruitEmployee WHERE RecruitEmployeeCode = @code", new { code }));
         Assert.Equal(1, Svc<ICVBankService>().AddEmployeeExperianceCv(new RecruitEmployeeExperianceDto { RecruitEmployeeCode = code, CompanyName = "Old Co" }));
         var exp = _host.Scalar<int>("SELECT RecruitEmployeeExperianceCode FROM Rec_RecruitEmployeeExperiance WHERE RecruitEmployeeCode = @code", new { code });
         Assert.Equal(1, Svc<ICVBankService>().EditEmployeeExperianceCv(new RecruitEmployeeExperianceDto { RecruitEmployeeExperianceCode = exp, RecruitEmployeeCode = code, CompanyName = "New Co" }));
@@ -142,6 +145,9 @@ public class RecruitmentTests : IClassFixture<TestHost>
         next.JobOfferDetails.Single(p => p.JobOfferParameterCode == 2).ParameterValue = "flat";
         Svc<IJobOfferService>().SaveJobOffer(next);
         Assert.Equal("1000|flat", string.Join("|", Svc<IJobOfferService>().GetOfferDetailsById(code).JobOfferDetails.OrderBy(p => p.JobOfferParameterCode).Select(p => p.ParameterValue)));
+        _host.Sql("UPDATE Rec_JobOffer SET OfferSignatureFileName = 'signed.pdf' WHERE JobOfferCode = @code", new { code });
+        Svc<IJobOfferService>().SaveJobOffer(Svc<IJobOfferService>().GetOfferDetailsById(code));
+        Assert.Equal("signed.pdf", _host.Scalar<string>("SELECT OfferSignatureFileName FROM Rec_JobOffer WHERE JobOfferCode = @code", new { code }));
         Assert.Equal(1, Svc<IJobOfferService>().UpdateJobOfferSendEmail(new JobOfferDto { JobOfferCode = code }));
         Assert.Equal(1, Svc<IJobOfferService>().CancelJobOffer(code));
         Assert.Equal("1 1 3", _host.Scalar<string>("SELECT COUNT(*) || ' ' || MAX(SendEmail) || ' ' || MAX(OfferStatus) FROM Rec_JobOffer WHERE ForeignerUserCode = 2"));

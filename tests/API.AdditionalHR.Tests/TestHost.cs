@@ -35,7 +35,7 @@ public class TestHost : WebApplicationFactory<Program>
             ["ConnectionData:Database"] = "Branch",
             ["ConnectionData:DatabaseLog"] = "BranchLog",
             ["ConnectionData:ErpPhysicalPath"] = ErpPath,
-            ["ConnectionData:ErpPublishURL"] = "http://localhost",
+            ["ConnectionData:ErpPublishURL"] = "http://localhost/ERP",
             ["ConnectionData:dbClientServer"] = DbFolder,
             ["Jwt:Key"] = Key,
         }));
