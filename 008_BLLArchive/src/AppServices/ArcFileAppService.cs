@@ -84,7 +84,7 @@ public class ArcFileAppService : IArcFileAppService, ILogData
         // the commit fails or affects nothing, the file stays.
         if (_unitOfWork.Commit() > 0)
         {
-            DeleteFileFromFolder(file.FolderCode, file.FileName, _unitOfWork.ArcFolderRepo.GetById(file.FolderCode)?.UserCode ?? 0);
+            DeleteFileFromFolder(file.FolderCode, file.FileName, FolderOwnerCode(file.FolderCode));
         }
     }
     public void Save(List<ArcFileDto> lstFiles, List<ArcTageDto>? lstTages, int actionBy, DateTime clientDateTime)
@@ -295,6 +295,10 @@ public class ArcFileAppService : IArcFileAppService, ILogData
         }
         storageManagement.DeleteFile(folderName, subFolder, fileName);
     }
+    /// <summary>
+    /// A folder's files lie under its owner's code; 0 when the folder does not exist.
+    /// </summary>
+    private int FolderOwnerCode(int folderCode) => _unitOfWork.ArcFolderRepo.GetById(folderCode)?.UserCode ?? 0;
     private static bool IsInsideFolder(string folder, string path)
     {
         string baseFull = Path.GetFullPath(folder);
@@ -317,8 +321,7 @@ public class ArcFileAppService : IArcFileAppService, ILogData
         {
             // Under the folder owner's code, where the delete, the zip and the quota look. The folder
             // code is not padded here, unlike the user code.
-            int ownerCode = _unitOfWork.ArcFolderRepo.GetById(folderCode)?.UserCode ?? 0;
-            return Path.Combine(ArchiveFolder, ownerCode.ToString(employeeCodeFormat), folderCode.ToString());
+            return Path.Combine(ArchiveFolder, FolderOwnerCode(folderCode).ToString(employeeCodeFormat), folderCode.ToString());
         }
 
         string GetFilePath(string folder, string fileName)
