@@ -141,16 +141,16 @@ public class RecruitmentTests : IClassFixture<TestHost>
         var listed = Svc<IJobOfferService>().GetJobOffer(1, 2).Single();
         Assert.Equal(("Admin", 1, "1000"), (listed.CreatedByName, listed.SerialNumber, Svc<IJobOfferService>().GetOfferDetailsById(code).JobOfferDetails.Single(p => p.JobOfferParameterCode == 1).ParameterValue));
         var next = Svc<IJobOfferService>().GetJobOfferNew(1, 2, 1);
-        Assert.Equal((code, code, "1000", true), (next.JobOfferCode, next.LastOfferId, next.JobOfferDetails.Single(p => p.JobOfferParameterCode == 1).ParameterValue, next.IsViewDetails));
+        Assert.Equal((null, code, "1000", true), (next.JobOfferCode, next.LastOfferId, next.JobOfferDetails.Single(p => p.JobOfferParameterCode == 1).ParameterValue, next.IsViewDetails));
         next.JobOfferDetails.Single(p => p.JobOfferParameterCode == 2).ParameterValue = "flat";
         Svc<IJobOfferService>().SaveJobOffer(next);
-        Assert.Equal("1000|flat", string.Join("|", Svc<IJobOfferService>().GetOfferDetailsById(code).JobOfferDetails.OrderBy(p => p.JobOfferParameterCode).Select(p => p.ParameterValue)));
+        Assert.Equal("1000|flat", string.Join("|", Svc<IJobOfferService>().GetOfferDetailsById(next.JobOfferCode.Value).JobOfferDetails.OrderBy(p => p.JobOfferParameterCode).Select(p => p.ParameterValue)));
         _host.Sql("UPDATE Rec_JobOffer SET OfferSignatureFileName = 'signed.pdf' WHERE JobOfferCode = @code", new { code });
         Svc<IJobOfferService>().SaveJobOffer(Svc<IJobOfferService>().GetOfferDetailsById(code));
         Assert.Equal("signed.pdf", _host.Scalar<string>("SELECT OfferSignatureFileName FROM Rec_JobOffer WHERE JobOfferCode = @code", new { code }));
         Assert.Equal(1, Svc<IJobOfferService>().UpdateJobOfferSendEmail(new JobOfferDto { JobOfferCode = code }));
         Assert.Equal(1, Svc<IJobOfferService>().CancelJobOffer(code));
-        Assert.Equal("1 1 3", _host.Scalar<string>("SELECT COUNT(*) || ' ' || MAX(SendEmail) || ' ' || MAX(OfferStatus) FROM Rec_JobOffer WHERE ForeignerUserCode = 2"));
+        Assert.Equal("2 1 3", _host.Scalar<string>("SELECT COUNT(*) || ' ' || MAX(SendEmail) || ' ' || MAX(OfferStatus) FROM Rec_JobOffer WHERE ForeignerUserCode = 2"));
     }
 
     [Fact]
