@@ -150,6 +150,7 @@ namespace API.AdditionalHR.Controllers.Archive
                 return (await DALTATOException.GetException(ex));
             }
         }
+        [DALTATOAuthorizationAction]
         [HttpPost]
         [Route("PostList")]
         public async Task<IActionResult> PostList([FromBody] List<ArcEmpDocumentDto> value)
