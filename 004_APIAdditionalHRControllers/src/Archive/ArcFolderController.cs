@@ -133,10 +133,12 @@ namespace API.AdditionalHR.Controllers.Archive
 
         [HttpPost]
         [Route("ChangeFolderParent")]
+        [DALTATOPermissionAction(9006)]
         public async Task<IActionResult> ChangeFolderParent(int folderCode, int newParentCode)
         {
             try
             {
+                _appService.LogData = DAL.Archive.LogData.CreateLogData(IPAddress, ActionBy, MenuCode, WinUserName, IsAuditingDataEnabled);
                 _appService.ChangeFolderParent(folderCode, newParentCode);
                 return GetOk(HttpStatusCode.OK);
             }

@@ -317,6 +317,7 @@ public class ArcFolderAppService ( IUnitOfWork unitOfWork, IMapper mapper):IArcF
         {
             throw new CustomException(Models.Archive.Resource.ArchiveCommonRes.MsgParentProblem);
         }
+        _unitOfWork.LogData = LogData;
         _unitOfWork.ArcFolderRepo.ChangeFolderParent(folderCode, newParentCode);
         if (_unitOfWork.Commit() > 0)
         {
