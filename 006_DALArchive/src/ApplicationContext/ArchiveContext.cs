@@ -96,7 +96,7 @@ namespace DAL.Archive.ApplicationContext
         public object GetSqlQueryScalar(string query)
         {
             var connection = this.Database.GetDbConnection();
-            var cmd = connection.CreateCommand();
+            using var cmd = connection.CreateCommand();
             cmd.CommandText = query;
             // The command uses the context's own connection, which must be open before
             // ExecuteScalar or the call throws.
