@@ -41,6 +41,8 @@ namespace DAL.Archive.ApplicationContext
             BranchLogConnectionString = ConnectionStringData.GetConnectionString(null, dbServer, logDbName);
 
 
+            if (!string.IsNullOrEmpty(dbClientServer) && BranchId > 0)
+                ErpClientConnectionString = ConnectionStringData.GetConnectionString(null, dbClientServer, dbClientName);
             ConnectionStringData.BranchConnectionString = BranchConnectionString;
             ConnectionStringData.ErpClientConnectionString = ErpClientConnectionString;
             ConnectionStringData.BranchId = BranchId;
