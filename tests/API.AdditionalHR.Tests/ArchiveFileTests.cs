@@ -140,6 +140,9 @@ public class ArchiveFileTests : IClassFixture<TestHost>
         var used = _host.Scalar<decimal>("SELECT IFNULL(SUM(f.FileSize), 0) FROM Arc_File f JOIN Arc_Folder d ON d.FolderCode = f.FolderCode WHERE d.UserCode = 1");
         var usage = await client.GetAsync("/api/ArcFile/GetFileSizeForEachUser");
         Assert.Equal(Math.Round(used / (100m * 1048576) * 100, 2), TestHost.Json(usage).GetDecimal());
+        _host.Sql("UPDATE SecurityUser SET MaxStorageSize = NULL WHERE SecurityUserCode = 2");
+        Assert.Equal(0, TestHost.Json(await TestHost.Ok(_host.Client(2).GetAsync("/api/ArcFile/GetFileSizeForEachUser"))).GetDecimal());
+        _host.Sql("UPDATE SecurityUser SET MaxStorageSize = 100 WHERE SecurityUserCode = 2");
     }
 
     [Fact]
