@@ -19,9 +19,6 @@ namespace Migrations.Recruitment.Migrations
         {
             //Add column AbilityWorkInCountry to Rec_RecruitEmployee
             migrationBuilder.Sql(InsertQuery.GetInsertQueryRecruitEmployeeAbilityWorkInCountry(), false);
-            // Runs after the column script. Passing false keeps both scripts inside the migration
-            // transaction, so a failure here also rolls back the added column.
-            migrationBuilder.Sql(InsertQuery.GetInsertQueryUpdateRecruitEmployeeAddHaveValidVisaSetNull(), false);
         }
 
         /// <inheritdoc />
