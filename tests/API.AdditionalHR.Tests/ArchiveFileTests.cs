@@ -1,6 +1,7 @@
 using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
+using System.Text.Json.Nodes;
 using Models.Archive.Resource;
 using Xunit;
 
@@ -143,6 +144,29 @@ public class ArchiveFileTests : IClassFixture<TestHost>
         _host.Sql("UPDATE SecurityUser SET MaxStorageSize = NULL WHERE SecurityUserCode = 2");
         Assert.Equal(0, TestHost.Json(await TestHost.Ok(_host.Client(2).GetAsync("/api/ArcFile/GetFileSizeForEachUser"))).GetDecimal());
         _host.Sql("UPDATE SecurityUser SET MaxStorageSize = 100 WHERE SecurityUserCode = 2");
+    }
+
+    [Fact]
+    public async Task SaveFileEditRenamesOnDiskOnlyWhenEveryFileSavesAndMayBringNewFiles()
+    {
+        var client = _host.Client();
+        _host.PutUpload("TempArchive/0000001", "e1.txt");
+        _host.PutUpload("TempArchive/0000001", "e2.txt");
+        await TestHost.Ok(client.PostAsJsonAsync("/api/ArcFile/SaveFile", new { SaveFiles = new[] { new { FileName = "e1.txt", FolderCode = 1 }, new { FileName = "e2.txt", FolderCode = 1 } } }));
+        async Task<JsonNode> Renamed(string name, string newName)
+        {
+            var code = _host.Scalar<int>("SELECT FileCode FROM Arc_File WHERE FileName = @name", new { name });
+            var dto = JsonNode.Parse(await TestHost.Ok(client.GetAsync($"/api/ArcFile/GetById?id={code}")));
+            dto["fileName"] = newName;
+            return dto;
+        }
+        await TestHost.AssertBadRequest(client.PostAsJsonAsync("/api/ArcFile/SaveFile",
+            new { SaveFiles = new[] { await Renamed("e1.txt", "e1b.txt"), await Renamed("e2.txt", "e1b.txt") } }), ArchiveCommonRes.FileNameAlreadyExist);
+        Assert.Equal((true, false), (File.Exists(UserFile("e1.txt")), File.Exists(UserFile("e1b.txt"))));
+        _host.PutUpload("TempArchive/0000001", "e3.txt");
+        await TestHost.Ok(client.PostAsJsonAsync("/api/ArcFile/SaveFile",
+            new { SaveFiles = new object[] { await Renamed("e1.txt", "e1b.txt"), new { FileName = "e3.txt", FolderCode = 1 } } }));
+        Assert.Equal((false, true, true), (File.Exists(UserFile("e1.txt")), File.Exists(UserFile("e1b.txt")), File.Exists(UserFile("e3.txt"))));
     }
 
     [Fact]

@@ -134,6 +134,7 @@ public class ArcFileAppService : IArcFileAppService, ILogData
 
         var lstEntity = _mapper.Map<List<ArcFile>>(lstFiles);
         var newAuditData = new List<AuditDataModel>();
+        var pendingMoves = new List<Action>();
         // Tag inserts, file rows and their audit entries share one ambient transaction. Without
         // Complete, disposal rolls back the database work.
         using (var scope = new TransactionScope(TransactionScopeOption.Required,
@@ -182,13 +183,16 @@ public class ArcFileAppService : IArcFileAppService, ILogData
                 // Move the stored file to its new folder or name only if edit operation
                 if (!isNewFileCheck)
                 {
-                    var sourceFile = lstFiles.First(f => f.FileCode == entity.FileCode);
+                    var sourceFile = lstFiles[lstEntity.IndexOf(entity)];
                     var oldFile = oldFileDict.ContainsKey(entity.FileCode) ? oldFileDict[entity.FileCode] : null;
                     // A file with no stored record uses 0 as its source folder.
                     var sourceFolder = oldFile?.FolderCode ?? 0;
-                    SaveFileToFolder(sourceFile, actionBy, sourceFolder, oldFile);
+                    pendingMoves.Add(() => SaveFileToFolder(sourceFile, actionBy, sourceFolder, oldFile));
                 }
             }
+
+            // Stored files are moved only after every file row has been validated and saved.
+            pendingMoves.ForEach(move => move());
 
             // Move uploaded files from the temp folder only if new operation
             if (isNewFileCheck)
