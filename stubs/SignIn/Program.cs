@@ -12,7 +12,7 @@ if (args.Length < 1 || !int.TryParse(args[0], out var userCode))
     Console.Error.WriteLine("usage: SignIn <userCode> [appsettings.json]");
     return 1;
 }
-var settingsPath = args.Length > 1 ? args[1] : Path.Combine("004_APIAdditionalHRControllers", "appsettings.json");
+var settingsPath = args.Length > 1 ? args[1] : Path.Combine("API.AdditionalHR", "appsettings.json");
 using var settings = JsonDocument.Parse(File.ReadAllText(settingsPath));
 var key = settings.RootElement.GetProperty("Jwt").GetProperty("Key").GetString();
 
