@@ -1,7 +1,7 @@
 namespace API.AdditionalHR.RequestHelpers
 {
     /// <summary>
-    /// PrivilegeGroup.PrivilegeRelatedCode of a project (ProjectDocumentAppService reads 1).
+    /// PrivilegeGroup.PrivilegeRelatedCode of a project, as DAL.Archive.PrivilegeRelated.Project.
     /// </summary>
     public enum PrivilegeRelatedEnum : byte
     {

@@ -452,7 +452,7 @@ public class ProjectDocumentAppService : IProjectDocumentAppService, ILogData
         var UserGroup = _unitOfWork.SecurityUserRepo.GetAllQueryable().Where(p => p.SecurityUserCode == actionBy).Select(p => p.SecurityGroupCode).FirstOrDefault();
 
         var result = _unitOfWork.PrivilegeGroupRepo.GetAllQueryable()
-           .Where(p => p.PrivilegeRelatedCode == 1)
+           .Where(p => p.PrivilegeRelatedCode == (byte)PrivilegeRelated.Project)
            .Where(p => p.AllUser && p.SecurityGroupCode == UserGroup
                   || (!p.AllUser && p.PrivilegeGroupUserDetails.Any(x => x.UserCode == actionBy)))
            .Select(p => p.EntityCode).ToList();
@@ -465,7 +465,7 @@ public class ProjectDocumentAppService : IProjectDocumentAppService, ILogData
         var UserGroup = _unitOfWork.SecurityUserRepo.GetAllQueryable().Where(p => p.SecurityUserCode == actionBy).Select(p => p.SecurityGroupCode).FirstOrDefault();
 
         var result = _unitOfWork.PrivilegeGroupRepo.GetAllQueryable()
-           .Where(p => p.PrivilegeRelatedCode == 2)
+           .Where(p => p.PrivilegeRelatedCode == (byte)PrivilegeRelated.DecomentType)
            .Where(p => p.AllUser && p.SecurityGroupCode == UserGroup
                   || (!p.AllUser && p.PrivilegeGroupUserDetails.Any(x => x.UserCode == actionBy)))
            .Select(p => p.EntityCode).ToList();

@@ -1,7 +1,7 @@
 namespace DAL.Archive.Models;
 
 /// <summary>
-/// PrivilegeGroup.PrivilegeRelatedCode of a corporate document type (ProjectDocumentAppService reads 2).
+/// PrivilegeGroup.PrivilegeRelatedCode of a corporate document type, as PrivilegeRelated.DecomentType.
 /// </summary>
 public enum PrivilegeRelatedCode : byte
 {
