@@ -23,7 +23,7 @@ namespace API.AdditionalHR.Controllers.Archive
             _appService = appService;
         }
 
-        [DALTATOPermissionAction(9035)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ArcDelegationEdit)]
         [HttpGet("{id}")]
         public async Task<IActionResult> Get(int id)
         {
@@ -39,7 +39,7 @@ namespace API.AdditionalHR.Controllers.Archive
             }
         }
 
-        [DALTATOPermissionAction(9035)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ArcDelegationEdit)]
         [HttpPut("{id}")]
         public async Task<IActionResult> Put(int id, ArcDelegationSaveDto value)
         {
@@ -58,7 +58,7 @@ namespace API.AdditionalHR.Controllers.Archive
             }
         }
 
-        [DALTATOPermissionAction(9034)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ArcDelegationAdd)]
         [HttpPost]
         public async Task<IActionResult> Post([FromBody] ArcDelegationSaveDto value)
         {
@@ -76,7 +76,7 @@ namespace API.AdditionalHR.Controllers.Archive
             }
         }
 
-        [DALTATOPermissionAction(9034)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ArcDelegationAdd)]
         [HttpPost]
         [Route("AddList")]
         public async Task<IActionResult> AddList([FromBody] List<ArcDelegationSaveDto> values)
@@ -98,7 +98,7 @@ namespace API.AdditionalHR.Controllers.Archive
             }
         }
 
-        [DALTATOPermissionAction(9036)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ArcDelegationDelete)]
         [HttpDelete("{id}")]
         public async Task<IActionResult> Delete(int id)
         {
@@ -115,7 +115,7 @@ namespace API.AdditionalHR.Controllers.Archive
             }
         }
 
-        [DALTATOPermissionAction(9033)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ArcDelegationView)]
         [HttpPost]
         [Route("GetAllArcDelegationSearch")]
         public async Task<IActionResult> GetAllArcDelegationSearch([FromBody] ArcDelegationSearch search)

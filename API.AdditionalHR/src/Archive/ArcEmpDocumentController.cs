@@ -56,7 +56,7 @@ namespace API.AdditionalHR.Controllers.Archive
             }
         }
 
-        [DALTATOPermissionAction(9025)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ArcEmpDocumentView)]
         [HttpGet]
         [Route("GetArcEmpDocumentType")]
         public async Task<IActionResult> GetArcEmpDocumentType(int employeeCode)

@@ -74,7 +74,7 @@ namespace API.AdditionalHR.Controllers.Archive
 
         [HttpPost]
         [Route("SaveFile")]
-        [DALTATOPermissionAction(9008, 9007)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.FileEdit, (int)ArchivePrivileges.FileAdd)]
         public async Task<IActionResult> SaveFile([FromBody] FileSaveDto saveDto)
         {
             try
@@ -91,7 +91,7 @@ namespace API.AdditionalHR.Controllers.Archive
         }
 
 
-        [DALTATOPermissionAction(9009)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.FileDelete)]
         [HttpDelete("{id}")]
         public async Task<IActionResult> Delete(int id)
         {

@@ -1,4 +1,5 @@
 using BLL.Archive._IAppServices;
+using DAL.Archive;
 using DAL.Archive.Models;
 using Microsoft.AspNetCore.Mvc;
 using Models.Archive;
@@ -60,7 +61,7 @@ namespace API.AdditionalHR.Controllers.Archive
 
         [HttpPost]
         [Route("SaveFolder")]
-        [DALTATOPermissionAction(9006)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.FolderSave)]
         public async Task<IActionResult> SaveFolder(FolderDto value)
         {
             value.privilegeGroupLst.ForEach(x =>
@@ -82,7 +83,7 @@ namespace API.AdditionalHR.Controllers.Archive
         }
 
 
-        [DALTATOPermissionAction(9005)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.FolderDelete)]
         [HttpDelete("{id}")]
         public async Task<IActionResult> Delete(int id)
         {
@@ -133,7 +134,7 @@ namespace API.AdditionalHR.Controllers.Archive
 
         [HttpPost]
         [Route("ChangeFolderParent")]
-        [DALTATOPermissionAction(9006)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.FolderSave)]
         public async Task<IActionResult> ChangeFolderParent(int folderCode, int newParentCode)
         {
             try

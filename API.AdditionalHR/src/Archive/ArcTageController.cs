@@ -1,5 +1,6 @@
 using API.AdditionalHR.Controllers;
 using BLL.Archive._IAppServices;
+using DAL.Archive;
 using DAL.Archive.Models;
 using Microsoft.AspNetCore.Mvc;
 using Models.Archive;
@@ -30,7 +31,7 @@ namespace API.AdditionalHR.Controllers.Archive
         }
         #region Actions
         //================================================================================
-        [DALTATOPermissionAction(9041)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ArcTageEdit)]
         [HttpGet("{id}")]
         public async Task<IActionResult> Get(int id)
         {
@@ -48,7 +49,7 @@ namespace API.AdditionalHR.Controllers.Archive
         }
 
         //================================================================================
-        [DALTATOPermissionAction(9041)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ArcTageEdit)]
         [HttpPut("{id}")]
         public async Task<IActionResult> Put(int id, ArcTageAddEditDto value)
         {
@@ -71,7 +72,7 @@ namespace API.AdditionalHR.Controllers.Archive
         }
 
         //================================================================================
-        [DALTATOPermissionAction(9040)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ArcTageAdd)]
         [HttpPost]
         public async Task<IActionResult> Post([FromBody] ArcTageAddEditDto value)
         {
@@ -91,7 +92,7 @@ namespace API.AdditionalHR.Controllers.Archive
         }
 
         //================================================================================
-        [DALTATOPermissionAction(9040)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ArcTageAdd)]
         [HttpPost("AddList")]
         public async Task<IActionResult> AddList([FromBody] List<ArcTageAddEditDto> values)
         {
@@ -114,7 +115,7 @@ namespace API.AdditionalHR.Controllers.Archive
         }
 
         //================================================================================
-        [DALTATOPermissionAction(9042)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ArcTageDelete)]
         [HttpDelete("{id}")]
         public async Task<IActionResult> Delete(int id)
         {
@@ -131,7 +132,7 @@ namespace API.AdditionalHR.Controllers.Archive
         }
 
         //================================================================================
-        [DALTATOPermissionAction(9039)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ArcTageView)]
         [HttpPost]
         [Route("GetAllArcTageSearch")]
         public async Task<IActionResult> GetAllArcTageSearch([FromBody] ArchiveCommonSearchDto search)

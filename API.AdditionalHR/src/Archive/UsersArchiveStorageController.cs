@@ -1,4 +1,5 @@
 using BLL.Archive._IAppServices;
+using DAL.Archive;
 using Microsoft.AspNetCore.Mvc;
 using Models.Archive;
 using SharedKernel.Global.Exceptions;
@@ -25,7 +26,7 @@ namespace API.AdditionalHR.Controllers.Archive
 
         #region Actions
         //================================================================================
-        [DALTATOPermissionAction(9013)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.StorageCapacitySave)]
         [HttpPost]
         public async Task<IActionResult> Post(List<UserArchiveStorageDto> value)
         {
@@ -44,7 +45,7 @@ namespace API.AdditionalHR.Controllers.Archive
         }
 
         //================================================================================
-        [DALTATOPermissionAction(9012)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.UsersArchiveStorageCapacityView)]
         [Route("GetUserArchiveStorageSearch")]
         [HttpGet]
         public async Task<IActionResult> GetUserArchiveStorageSearch(string sectionCode)

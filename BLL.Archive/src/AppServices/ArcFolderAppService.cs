@@ -47,8 +47,8 @@ public class ArcFolderAppService ( IUnitOfWork unitOfWork, IMapper mapper):IArcF
                 }
             }
         }
-        var isCanViewPrivilege = Convert.ToBoolean(_unitOfWork. ConfigParameterRepository.GetConfigParameterValueByKey("ArcFolderPrivilege"));
-        var result = _unitOfWork.CommonRepo.CheckAuthorization(actionBy,9044);
+        var isCanViewPrivilege = Convert.ToBoolean(_unitOfWork. ConfigParameterRepository.GetConfigParameterValueByKey(ConfigParametersKeys.ArcFolderPrivilege));
+        var result = _unitOfWork.CommonRepo.CheckAuthorization(actionBy, (int)ArchivePrivileges.FolderPrivilegeAdd);
         entityModels.AddFolderPrivilege =isCanViewPrivilege && result;
         int saveResult = Save(entityModels, actionBy, clientDateTime);
         if (saveResult > 0)
@@ -212,7 +212,7 @@ public class ArcFolderAppService ( IUnitOfWork unitOfWork, IMapper mapper):IArcF
 
     public List<TreeViewFolderModel> GetAllUserFolders(int? userCode, int? createdBy, int? parentId, int? sortFoldersBy, int actionBy)
     {
-        var isCanViewPrivilege =Convert.ToBoolean( _unitOfWork.ConfigParameterRepository.GetConfigParameterValueByKey("ArcFolderPrivilege"));
+        var isCanViewPrivilege =Convert.ToBoolean( _unitOfWork.ConfigParameterRepository.GetConfigParameterValueByKey(ConfigParametersKeys.ArcFolderPrivilege));
         userCode =userCode??actionBy;
         createdBy=createdBy??actionBy;
         var result = _unitOfWork.ArcFolderRepo.GetAll(userCode.Value, createdBy.Value, parentId, sortFoldersBy, isCanViewPrivilege);
@@ -220,7 +220,7 @@ public class ArcFolderAppService ( IUnitOfWork unitOfWork, IMapper mapper):IArcF
     }
     public List<ArcFileDto> GetFolderFiles(FileSearch fileSearch, int actionBy)
     {
-        var isCanViewPrivilege = Convert.ToBoolean(_unitOfWork.ConfigParameterRepository.GetConfigParameterValueByKey("ArcFolderPrivilege"));
+        var isCanViewPrivilege = Convert.ToBoolean(_unitOfWork.ConfigParameterRepository.GetConfigParameterValueByKey(ConfigParametersKeys.ArcFolderPrivilege));
         fileSearch.WorkByFolderPrivilege = isCanViewPrivilege;
         fileSearch.CreatedBy= fileSearch.createdByUserId ?? actionBy;
         fileSearch.UserGroupCode = _unitOfWork.SecurityUserRepo.GetAllQueryable().Where(x => x.SecurityUserCode == fileSearch.UserCode).Select(x => x.SecurityGroupCode).FirstOrDefault();
@@ -327,8 +327,8 @@ public class ArcFolderAppService ( IUnitOfWork unitOfWork, IMapper mapper):IArcF
     }
     public List<FolderPrivilegeDto> GetFolderPrivilegeGroup(int? folderCode, int actionBy)
     {
-        var isCanViewPrivilege = Convert.ToBoolean(_unitOfWork.ConfigParameterRepository.GetConfigParameterValueByKey("ArcFolderPrivilege"));
-        var canViewOrEdit = _unitOfWork.CommonRepo.CheckAuthorization(actionBy, 9044);
+        var isCanViewPrivilege = Convert.ToBoolean(_unitOfWork.ConfigParameterRepository.GetConfigParameterValueByKey(ConfigParametersKeys.ArcFolderPrivilege));
+        var canViewOrEdit = _unitOfWork.CommonRepo.CheckAuthorization(actionBy, (int)ArchivePrivileges.FolderPrivilegeAdd);
         if (!isCanViewPrivilege || !canViewOrEdit)
         {
             return [];
@@ -372,8 +372,8 @@ public class ArcFolderAppService ( IUnitOfWork unitOfWork, IMapper mapper):IArcF
         {
             return [];
         }
-        var isCanViewPrivilege = Convert.ToBoolean(_unitOfWork.ConfigParameterRepository.GetConfigParameterValueByKey("ArcFolderPrivilege"));
-        var canViewOrEdit = _unitOfWork.CommonRepo.CheckAuthorization(actionBy, 9044);
+        var isCanViewPrivilege = Convert.ToBoolean(_unitOfWork.ConfigParameterRepository.GetConfigParameterValueByKey(ConfigParametersKeys.ArcFolderPrivilege));
+        var canViewOrEdit = _unitOfWork.CommonRepo.CheckAuthorization(actionBy, (int)ArchivePrivileges.FolderPrivilegeAdd);
         if (!isCanViewPrivilege || !canViewOrEdit)
         {
             return [];

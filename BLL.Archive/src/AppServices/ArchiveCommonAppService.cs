@@ -62,8 +62,8 @@ namespace BLL.Archive.AppServices
         /// </summary>
         public IList<UserTypeDto> GetUserTypeAll()
         {
-            var entries = _unitOfWork.ConfigParameterRepository.GetConfigParameterValueByKey("WFStartUserTypeIndex");
-            var exit = _unitOfWork.ConfigParameterRepository.GetConfigParameterValueByKey("WFMaxUserTypeIndex");
+            var entries = _unitOfWork.ConfigParameterRepository.GetConfigParameterValueByKey(ConfigParametersKeys.WFStartUserTypeIndex);
+            var exit = _unitOfWork.ConfigParameterRepository.GetConfigParameterValueByKey(ConfigParametersKeys.WFMaxUserTypeIndex);
             var userTypes = new List<int>
             {
                 10,

@@ -51,7 +51,7 @@ namespace BLL.Archive.AppServices
             // The global maximum is read once per call. A value that is not a whole number makes
             // Convert throw.
             var defaultMaxStorage = Convert.ToInt32(_unitOfWork.ConfigParameterRepository.
-                GetConfigParameterValueByKey("ArcMaxStorageSizeForUserArchive"));
+                GetConfigParameterValueByKey(ConfigParametersKeys.ArcMaxStorageSizeForUserArchive));
 
             // Set before any Edit or Commit so that the unit of work carries this call's LogData.
             _unitOfWork.LogData = LogData;

@@ -1,4 +1,5 @@
 using BLL.Archive._IAppServices;
+using DAL.Archive;
 using DAL.Archive.Models;
 using Microsoft.AspNetCore.Mvc;
 using Models.Archive;
@@ -25,7 +26,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
         }
         #region Actions
         //================================================================================
-        [DALTATOPermissionAction(9077)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ApproveDocumentView)]
         [HttpPost]
         [Route("GetAllApproveDocumentSearch")]
         public async Task<IActionResult> GetAllApproveDocumentSearch([FromBody] ArchiveCommonSearchDto search)
@@ -44,7 +45,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
         }
 
         //================================================================================
-        [DALTATOPermissionAction(9078)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ApproveDocumentSave)]
         [HttpPost]
         [Route("SaveApproveRequest")]
         public async Task<IActionResult> SaveApproveRequest(ApproveDocumentDto approveDocument)
@@ -64,7 +65,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
         }
 
         //================================================================================
-        [DALTATOPermissionAction(9077)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ApproveDocumentView)]
         [HttpGet]
         [Route("GetApproveDocumentCustomData")]
         public async Task<IActionResult> GetApproveDocumentCustomData(int requestDocumentCode)

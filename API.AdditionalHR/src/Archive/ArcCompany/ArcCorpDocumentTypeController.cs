@@ -1,4 +1,5 @@
 using BLL.Archive._IAppServices;
+using DAL.Archive;
 using DAL.Archive.Models;
 using Microsoft.AspNetCore.Mvc;
 using Models.Archive;
@@ -30,7 +31,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
 
         #region ArcCorpDocumentType
         //================================================================================
-        [DALTATOPermissionAction(9066)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ArcCorpDocumentTypeEdit)]
         [HttpGet("{id}")]
         public async Task<IActionResult> Get(int id)
         {
@@ -48,7 +49,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
         }
 
         //================================================================================
-        [DALTATOPermissionAction(9066)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ArcCorpDocumentTypeEdit)]
         [HttpPut]
         public async Task<IActionResult> Put(ArcCorpDocumentTypeDto value)
         {
@@ -68,7 +69,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
         }
 
         //================================================================================
-        [DALTATOPermissionAction(9065)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ArcCorpDocumentTypeAdd)]
         [HttpPost]
         public async Task<IActionResult> Post([FromBody] ArcCorpDocumentTypeDto value)
         {
@@ -89,7 +90,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
         }
 
         //================================================================================
-        [DALTATOPermissionAction(9067)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ArcCorpDocumentTypeDelete)]
         [HttpDelete("{id}")]
         public async Task<IActionResult> Delete(int id)
         {
@@ -106,7 +107,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
         }
 
         //================================================================================
-        [DALTATOPermissionAction(9064)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ArcCorpDocumentTypeView)]
         [HttpPost]
         [Route("GetAllArcCorpDocumentTypeSearch")]
         public async Task<IActionResult> GetAllArcCorpDocumentTypeSearch([FromBody] ArchiveCommonSearchDto search)
@@ -161,7 +162,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
         //================================================================================
         [HttpGet]
         [Route("GetDocumentTypePrivilegeGroup")]
-        [DALTATOPermissionAction(9066)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ArcCorpDocumentTypeEdit)]
         public async Task<IActionResult> GetDocumentTypePrivilegeGroup(int entityCode)
         {
             try
@@ -181,7 +182,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
         //================================================================================
         [HttpPost]
         [Route("SaveDocumentTypePrivilegeGroup")]
-        [DALTATOPermissionAction(9068)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ArcCorpDocumentTypeSave)]
         public async Task<IActionResult> SaveDocumentTypePrivilegeGroup(PrivilegeGroupAddDto value)
         {
             try
@@ -214,7 +215,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
         //================================================================================
         [HttpDelete]
         [Route("RemoveDocumentTypePrivilegeGroup")]
-        [DALTATOPermissionAction(9067)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ArcCorpDocumentTypeDelete)]
         public async Task<IActionResult> RemoveDocumentTypePrivilegeGroup(int id)
         {
             try

@@ -1,5 +1,6 @@
 using API.AdditionalHR.Controllers;
 using BLL.Archive._IAppServices;
+using DAL.Archive;
 using DAL.Archive.Models;
 using Microsoft.AspNetCore.Mvc;
 using Models.Archive;
@@ -29,7 +30,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
 
         #region Actions
         //================================================================================
-        [DALTATOPermissionAction(9052)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.CategoryEdit)]
         [HttpGet("{id}")]
         public async Task<IActionResult> Get(int id)
         {
@@ -47,7 +48,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
         }
 
         //================================================================================
-        [DALTATOPermissionAction(9052)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.CategoryEdit)]
         [HttpPut]
         public async Task<IActionResult> Put(CategoryDto value)
         {
@@ -69,7 +70,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
         }
 
         //================================================================================
-        [DALTATOPermissionAction(9051)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.CategoryAdd)]
         [HttpPost]
         public async Task<IActionResult> Post([FromBody] CategoryDto value)
         {
@@ -89,7 +90,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
         }
 
         //================================================================================
-        [DALTATOPermissionAction(9053)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.CategoryDelete)]
         [HttpDelete("{id}")]
         public async Task<IActionResult> Delete(int id)
         {

@@ -42,7 +42,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
         /// Reading and editing (Put) share permission 9060. Create needs 9059, delete 9061 and
         /// search 9058.
         /// </summary>
-        [DALTATOPermissionAction(9060)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ProjectEdit)]
         [HttpGet("{id}")]
         public async Task<IActionResult> Get(int id)
         {
@@ -57,7 +57,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
             }
         }
 
-        [DALTATOPermissionAction(9060)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ProjectEdit)]
         [HttpPut]
         public async Task<IActionResult> Put(ProjectDto value)
         {
@@ -78,7 +78,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
             }
         }
 
-        [DALTATOPermissionAction(9059)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ProjectAdd)]
         [HttpPost]
         public async Task<IActionResult> Post([FromBody] ProjectDto value)
         {
@@ -95,7 +95,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
             }
         }
 
-        [DALTATOPermissionAction(9061)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ProjectDelete)]
         [HttpDelete("{id}")]
         public async Task<IActionResult> Delete(int id)
         {
@@ -111,7 +111,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
             }
         }
 
-        [DALTATOPermissionAction(9058)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ProjectView)]
         [HttpPost]
         [Route("GetAllProjectSearch")]
         public async Task<IActionResult> GetAllProjectSearch([FromBody] ArchiveCommonSearchDto search)
@@ -159,7 +159,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
 
         [HttpGet]
         [Route("GetProjectPrivilegeGroup")]
-        [DALTATOPermissionAction(9060)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ProjectEdit)]
         public async Task<IActionResult> GetProjectPrivilegeGroup(int entityCode)
         {
             try
@@ -177,7 +177,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
 
         [HttpPost]
         [Route("SaveProjectPrivilegeGroup")]
-        [DALTATOPermissionAction(9062)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ProjectSave)]
         public async Task<IActionResult> SaveProjectPrivilegeGroup(PrivilegeGroupAddDto value)
         {
             try
@@ -211,7 +211,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
         /// <summary>
         /// Removing a privilege group needs the same permission, 9061, as deleting a project.
         /// </summary>
-        [DALTATOPermissionAction(9061)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ProjectDelete)]
         [HttpDelete]
         [Route("RemoveProjectPrivilegeGroup")]
         public async Task<IActionResult> RemoveProjectPrivilegeGroup(int id)

@@ -37,7 +37,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
             _appRequestDocService = appRequestDocService;
         }
 
-        [DALTATOPermissionAction(9072)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ProjectDocumentEdit)]
         [HttpGet("{id}")]
         public async Task<IActionResult> Get(int id)
         {
@@ -56,7 +56,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
         /// Reading and editing share permission 9072. Create needs 9071, delete 9073 and search
         /// 9070.
         /// </summary>
-        [DALTATOPermissionAction(9072)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ProjectDocumentEdit)]
         [HttpPut]
         public async Task<IActionResult> Put(ProjectDocumentDto value)
         {
@@ -75,7 +75,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
             }
         }
 
-        [DALTATOPermissionAction(9071)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ProjectDocumentAdd)]
         [HttpPost]
         public async Task<IActionResult> Post([FromBody] ProjectDocumentDto value)
         {
@@ -92,7 +92,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
             }
         }
 
-        [DALTATOPermissionAction(9073)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ProjectDocumentDelete)]
         [HttpDelete("{id}")]
         public async Task<IActionResult> Delete(int id)
         {
@@ -108,7 +108,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
             }
         }
 
-        [DALTATOPermissionAction(9070)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.ProjectDocumentView)]
         [HttpPost]
         [Route("GetAllProjectDocumentSearch")]
         public async Task<IActionResult> GetAllProjectDocumentSearch([FromBody] ArchiveCommonSearchDto search)

@@ -32,7 +32,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
             _appService = appService;
         }
 
-        [DALTATOPermissionAction(9080)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.RequestDocumentView)]
         [HttpPost]
         [Route("GetAllRequestDocumentSearch")]
         public async Task<IActionResult> GetAllRequestDocumentSearch([FromBody] ArchiveCommonSearchDto search)
@@ -53,7 +53,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
         /// Saving reply files needs 9081, while listing requests and reading their custom data need
         /// only 9080.
         /// </summary>
-        [DALTATOPermissionAction(9081)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.RequestDocumentSave)]
         [HttpPost]
         [Route("SaveRequestDocumentFiles")]
         public async Task<IActionResult> SaveRequestDocumentFiles([FromBody] Models.Archive.RequestDocumentSaveDto requestDocument)
@@ -72,7 +72,7 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
             }
         }
 
-        [DALTATOPermissionAction(9080)]
+        [DALTATOPermissionAction((int)ArchivePrivileges.RequestDocumentView)]
         [HttpGet]
         [Route("GetRequestDocumentCustomData")]
         public async Task<IActionResult> GetRequestDocumentCustomData(int requestDocumentCode)
