@@ -70,7 +70,6 @@ namespace API.AdditionalHR.Controllers.Archive
             });
             try
             {
-                DateTime currentDate = GetClientDateTime(DateTime.UtcNow);
                 _appService.LogData = DAL.Archive.LogData.CreateLogData(IPAddress, ActionBy, MenuCode, WinUserName, IsAuditingDataEnabled);
                 _appService.SaveFolder(value, ActionBy, ActionDate);
                 return GetOk(HttpStatusCode.OK);

@@ -32,8 +32,8 @@ namespace API.AdditionalHR.Controllers.Orientations
         {
             try
             {
-                var answers = _orientationAppService.GetById(orientaionCode);
-                return GetOk(answers);
+                var orientation = _orientationAppService.GetById(orientaionCode);
+                return GetOk(orientation);
             }
             catch (Exception ex)
             {
@@ -47,8 +47,8 @@ namespace API.AdditionalHR.Controllers.Orientations
         {
             try
             {
-                PagingResult<OrientationDto> answers = _orientationAppService.GetAll(quickSearch);
-                return GetOk(answers);
+                PagingResult<OrientationDto> orientations = _orientationAppService.GetAll(quickSearch);
+                return GetOk(orientations);
             }
             catch (Exception ex)
             {

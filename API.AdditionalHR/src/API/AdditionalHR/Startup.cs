@@ -286,15 +286,15 @@ namespace API.AdditionalHR
             }
             DAL.Recruitment.ApplicationContext.ConnectionManager.BranchId = BranchId;
 
-            var ActionByStr = 0;
+            var actionBy = 0;
             if (context != null)
             {
                 if (context.Request.Headers.TryGetValue("actionBy", out StringValues actionByHeader))
                 {
-                    ActionByStr = Convert.ToInt32(actionByHeader.FirstOrDefault());
+                    actionBy = Convert.ToInt32(actionByHeader.FirstOrDefault());
                 }
             }
-            DAL.Recruitment.ApplicationContext.ConnectionManager.ActionBy = ActionByStr;
+            DAL.Recruitment.ApplicationContext.ConnectionManager.ActionBy = actionBy;
 
             var logDbName = string.Empty;
             if (context != null)

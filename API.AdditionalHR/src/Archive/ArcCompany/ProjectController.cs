@@ -148,8 +148,8 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
         {
             try
             {
-                var modelsGrid = _appService.GetNextSerial();
-                return GetOk(modelsGrid);
+                var nextSerial = _appService.GetNextSerial();
+                return GetOk(nextSerial);
             }
             catch (Exception ex)
             {

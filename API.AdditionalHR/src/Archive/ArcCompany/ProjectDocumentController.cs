@@ -131,8 +131,8 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
         {
             try
             {
-                var modelsGrid = _appService.GetNextSerial();
-                return GetOk(modelsGrid);
+                var nextSerial = _appService.GetNextSerial();
+                return GetOk(nextSerial);
             }
             catch (Exception ex)
             {
@@ -146,8 +146,8 @@ namespace API.AdditionalHR.Controllers.Archive.ArcCompany
         {
             try
             {
-                var modelsGrid = _appService.GetDetail(id);
-                return GetOk(modelsGrid);
+                var detail = _appService.GetDetail(id);
+                return GetOk(detail);
             }
             catch (Exception ex)
             {
