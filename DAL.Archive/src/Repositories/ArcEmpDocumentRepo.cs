@@ -100,7 +100,7 @@ public class ArcEmpDocumentRepo :
             Select(p => p.EmployeeCode).
             ToList();
 
-        var userEmpEmp = _context.SecurityUsers.
+        var userEmployeeCode = _context.SecurityUsers.
             AsNoTracking().
             Where(p => p.SecurityUserCode == userCoe).
             Select(p => p.EmployeeCode).
@@ -108,7 +108,7 @@ public class ArcEmpDocumentRepo :
 
         // The user's own employee is always visible. When the user has no linked employee or no
         // row, 0 is added instead.
-        secUserEmployees.Add(userEmpEmp.GetValueOrDefault());
+        secUserEmployees.Add(userEmployeeCode.GetValueOrDefault());
 
         return _context.Documents.AsNoTracking().
             Include(p => p.DocumentType).
@@ -132,13 +132,13 @@ public class ArcEmpDocumentRepo :
            Select(p => p.EmployeeCode).
            ToList();
 
-        var userEmpEmp = _context.SecurityUsers.
+        var userEmployeeCode = _context.SecurityUsers.
             AsNoTracking().
             Where(p => p.SecurityUserCode == search.UserCoe).
             Select(p => p.EmployeeCode).
             FirstOrDefault();
 
-        secUserEmployees.Add(userEmpEmp.GetValueOrDefault());
+        secUserEmployees.Add(userEmployeeCode.GetValueOrDefault());
 
         // The query is returned unexecuted, so the caller's paging and ordering run in the
         // database.
@@ -245,7 +245,7 @@ public class ArcEmpDocumentRepo :
             Select(x => x.EmployeeCode).
             ToList();
 
-        var userEmpEmp = _context.SecurityUsers.
+        var userEmployeeCode = _context.SecurityUsers.
             AsNoTracking().
             Where(p => p.SecurityUserCode == userCode).
             Select(p => p.EmployeeCode).
@@ -253,8 +253,8 @@ public class ArcEmpDocumentRepo :
 
         // Unlike the listings, a user with no linked employee adds nothing here, so 0 is never
         // treated as visible.
-        if (userEmpEmp.HasValue)
-            secUserEmployees.Add(userEmpEmp.Value);
+        if (userEmployeeCode.HasValue)
+            secUserEmployees.Add(userEmployeeCode.Value);
 
         return secUserEmployees.Contains(employeeCode);
     }
