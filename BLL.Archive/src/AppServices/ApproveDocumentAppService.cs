@@ -118,10 +118,10 @@ public class ApproveDocumentAppService : IApproveDocumentAppService, ILogData
     private int? ApproverUserType(int actionBy) => _unitOfWork.SecurityUserRepo.GetAllQueryable()
         .Where(u => u.SecurityUserCode == actionBy).Select(u => u.UserTypeCode).FirstOrDefault();
 
-    public ApproveDocumentCustomDataDto GetApproveDocumentCustomData(int approveDocument)
+    public ApproveDocumentCustomDataDto GetApproveDocumentCustomData(int requestDocumentCode)
     {
         var data = new ApproveDocumentCustomDataDto { UsersFilesClassify = (byte)UsersFilesClassifyEnum.ApproveDocuments };
-        var request = RequestDocumentAppService.FillCustomData(_unitOfWork, data, approveDocument);
+        var request = RequestDocumentAppService.FillCustomData(_unitOfWork, data, requestDocumentCode);
 
         data.UserName = _unitOfWork.SecurityUserRepo.GetAllQueryable()
             .Where(u => u.SecurityUserCode == request.UserCode)

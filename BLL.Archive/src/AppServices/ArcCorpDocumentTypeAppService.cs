@@ -141,8 +141,8 @@ namespace BLL.Archive.AppServices
 
             // The existence check uses the mapped entity's code and throws the not-exist message
             // before Edit is called.
-            var x = _unitOfWork.ArcCorpDocumentTypeRepo.GetById(entity.DocumentTypeCode);
-            if (x == null)
+            var existing = _unitOfWork.ArcCorpDocumentTypeRepo.GetById(entity.DocumentTypeCode);
+            if (existing == null)
             {
                 throw new CustomException(ArchiveCommonRes.NotExistdata);
             }

@@ -115,7 +115,7 @@ public class ArcDelegationAppService : IArcDelegationAppService, ILogData
         if (id != 0) model.DelegationId = id;
 
         // The save is rejected when another row for the same pair already covers the new FromDate.
-        if (ValidateModel(model))
+        if (OverlappingDelegationExists(model))
             throw new CustomException(ArchiveCommonRes.ArcDelegationForThisUserAlreadyExist);
 
         var entity = _mapper.Map<ArcDelegationSaveDto, ArcDelegation>(model);
@@ -135,9 +135,9 @@ public class ArcDelegationAppService : IArcDelegationAppService, ILogData
     {
         _unitOfWork.LogData = LogData;
 
-        var entity = _mapper.Map<List<ArcDelegationSaveDto>, List<ArcDelegation>>(model);
+        var entities = _mapper.Map<List<ArcDelegationSaveDto>, List<ArcDelegation>>(model);
 
-        _unitOfWork.ArcDelegationRepository.AddRange(entity);
+        _unitOfWork.ArcDelegationRepository.AddRange(entities);
 
         _unitOfWork.Commit();
     }
@@ -168,7 +168,7 @@ public class ArcDelegationAppService : IArcDelegationAppService, ILogData
         return result;
     }
 
-    private bool ValidateModel(ArcDelegationSaveDto model)
+    private bool OverlappingDelegationExists(ArcDelegationSaveDto model)
     {
         // On edit, the row being saved is left out so it cannot collide with itself.
         return _unitOfWork.ArcDelegationRepository.GetAllQueryable().AsNoTracking()

@@ -149,8 +149,8 @@ namespace BLL.Archive.AppServices
             var currentEmployeeCodeFolderName = model.EmployeeCode.ToString(employeeCodeFormat);
             // The temp folder belongs to the acting user, not the employee, so actionBy 7 reads
             // from "0000007".
-            var employeeFolderName = actionBy.ToString(employeeCodeFormat);
-            var tempPath = Path.Combine(appPath, DAL.Archive.ApplicationContext.AppConfiguration.TempArchiveFolder, employeeFolderName);
+            var userFolderName = actionBy.ToString(employeeCodeFormat);
+            var tempPath = Path.Combine(appPath, DAL.Archive.ApplicationContext.AppConfiguration.TempArchiveFolder, userFolderName);
             var actPath = Path.Combine(DAL.Archive.ApplicationContext.AppConfiguration.ArchiveEmployee, currentEmployeeCodeFolderName);
 
 
@@ -254,10 +254,10 @@ namespace BLL.Archive.AppServices
             LocalStorageManagement localStorageManagement = new LocalStorageManagement(archiveEmployeeDirectory);
             var appPath = DAL.Archive.ApplicationContext.AppConfiguration.BranchFolder;
             var currentEmployeeCodeFolderName = model.First().EmployeeCode.ToString(employeeCodeFormat);
-            var employeeFolderName = actionBy.ToString(employeeCodeFormat);
+            var userFolderName = actionBy.ToString(employeeCodeFormat);
             // Unlike the single Save, this temp path is built from TempArcUploadEmpFils and not
             // under the branch folder.
-            var tempPath = Path.Combine(DAL.Archive.ApplicationContext.AppConfiguration.TempArcUploadEmpFils, employeeFolderName);
+            var tempPath = Path.Combine(DAL.Archive.ApplicationContext.AppConfiguration.TempArcUploadEmpFils, userFolderName);
             var actPath = Path.Combine(DAL.Archive.ApplicationContext.AppConfiguration.ArchiveEmployee, currentEmployeeCodeFolderName);
             localStorageManagement.CreateFolder(appPath, currentEmployeeCodeFolderName);
 

@@ -66,8 +66,8 @@ public class ArcFolderAppService ( IUnitOfWork unitOfWork, IMapper mapper):IArcF
     }
     public int Save(FolderDto entityModel, int actionBy, DateTime clientDateTime)
     {
-        var entityModels = _mapper.Map<FolderDto, ArcFolder>(entityModel);
-        var saveResult = _unitOfWork.ArcFolderRepo.ValidateModel(entityModels);
+        var folder = _mapper.Map<FolderDto, ArcFolder>(entityModel);
+        var saveResult = _unitOfWork.ArcFolderRepo.ValidateModel(folder);
         if (saveResult > 0)
         {
             if (entityModel.FolderCode != null)
@@ -161,11 +161,11 @@ public class ArcFolderAppService ( IUnitOfWork unitOfWork, IMapper mapper):IArcF
 
     private int AddWithIdentity(FolderDto entityModel, int actionBy,DateTime clientDateTime)
     {
-        var entityModels = _mapper.Map<FolderDto, ArcFolder>(entityModel);
-        entityModels.privilegeGroupLst.Clear();
-        _unitOfWork.ArcFolderRepo.Add(entityModels);
+        var folder = _mapper.Map<FolderDto, ArcFolder>(entityModel);
+        folder.privilegeGroupLst.Clear();
+        _unitOfWork.ArcFolderRepo.Add(folder);
         var saveResult = _unitOfWork.Commit();
-        entityModel.FolderCode = entityModels.FolderCode;
+        entityModel.FolderCode = folder.FolderCode;
 
         if (entityModel.AddFolderPrivilege)
         {

@@ -60,7 +60,7 @@ public class ArcTageAppService : IArcTageAppService, ILogData
         }
 
 
-        var lst = query.Select(p => new ArcTageGridDto()
+        var page = query.Select(p => new ArcTageGridDto()
         {
             TageCode = p.TageCode,
             Name = p.Name,
@@ -69,12 +69,12 @@ public class ArcTageAppService : IArcTageAppService, ILogData
 
         // An empty page is replaced by a default PagingResult, so the requested paging details do
         // not come back with it.
-        if (lst.Items == null || !lst.Items.Any())
+        if (page.Items == null || !page.Items.Any())
         {
             return new PagingResult<ArcTageGridDto>();
         }
 
-        return lst;
+        return page;
     }
     public ArcTageOutDto GetById(int id)
     {
@@ -139,14 +139,14 @@ public class ArcTageAppService : IArcTageAppService, ILogData
     }
     public IList<ArcTageListDto> GetArcTageList()
     {
-        var workList = _unitOfWork.ArcTageRepository.GetAllQueryable().ToList();
+        var tages = _unitOfWork.ArcTageRepository.GetAllQueryable().ToList();
 
-        if (workList == null || !workList.Any())
+        if (tages == null || !tages.Any())
         {
             return new List<ArcTageListDto>();
         }
 
-        return workList.Select(p=> new ArcTageListDto() { TageCode=p.TageCode,Name=p.Name}).ToList();
+        return tages.Select(p=> new ArcTageListDto() { TageCode=p.TageCode,Name=p.Name}).ToList();
     }
     public List<string> GetAllTagsName()
     {

@@ -62,16 +62,16 @@ namespace BLL.Archive.AppServices
         /// </summary>
         public IList<UserTypeDto> GetUserTypeAll()
         {
-            var entries = _unitOfWork.ConfigParameterRepository.GetConfigParameterValueByKey(ConfigParametersKeys.WFStartUserTypeIndex);
-            var exit = _unitOfWork.ConfigParameterRepository.GetConfigParameterValueByKey(ConfigParametersKeys.WFMaxUserTypeIndex);
+            var startUserTypeIndex = _unitOfWork.ConfigParameterRepository.GetConfigParameterValueByKey(ConfigParametersKeys.WFStartUserTypeIndex);
+            var maxUserTypeIndex = _unitOfWork.ConfigParameterRepository.GetConfigParameterValueByKey(ConfigParametersKeys.WFMaxUserTypeIndex);
             var userTypes = new List<int>
             {
-                10,
-                11,
-                12,
-                13
+                (int)UserTypeEnum.HRManager,
+                (int)UserTypeEnum.FCManager,
+                (int)UserTypeEnum.GM,
+                (int)UserTypeEnum.CEO
             };
-           for (int i = Convert.ToInt32(entries); i <= Convert.ToInt32(exit); i++)
+           for (int i = Convert.ToInt32(startUserTypeIndex); i <= Convert.ToInt32(maxUserTypeIndex); i++)
                 userTypes.Add(i);
 
             // The list holds only ints, joined for the IN clause as "10,11,12,13".

@@ -133,13 +133,13 @@ namespace BLL.Archive.AppServices
         public int Remove(int id)
         {
             _unitOfWork.LogData = LogData;
-            Project type = _unitOfWork.ProjectRepo.GetById(id);
-            if (type == null)
+            Project project = _unitOfWork.ProjectRepo.GetById(id);
+            if (project == null)
                 throw new CustomException(ArchiveCommonRes.NotExistdata);
             // The rules are found by the project's id paired with the Project entity code. They
             // are removed before the project itself, and both are saved by the single Commit.
             _unitOfWork.PrivilegeGroupRepo.RemoveByEntityCode(id, (byte)ArchiveEntityCodeEnum.Project);
-            _unitOfWork.ProjectRepo.Remove(type);
+            _unitOfWork.ProjectRepo.Remove(project);
             return _unitOfWork.Commit();
         }
         public IList<ProjectListDto> GetProjectList()

@@ -65,8 +65,8 @@ namespace BLL.Archive.AppServices
 				
                 // If either side is null this check also passes. Example: a quota of 100 with a
                 // Size of 120 is rejected; a quota of 120 with a Size of 120 is accepted.
-                var itemSize = item.MaxStorageSize == null ? (decimal?)null : Convert.ToDecimal(item.MaxStorageSize);
-                if (itemSize  < item.Size)
+                var maxStorageSize = item.MaxStorageSize == null ? (decimal?)null : Convert.ToDecimal(item.MaxStorageSize);
+                if (maxStorageSize  < item.Size)
                 {
                     throw new CustomException(ArchiveCommonRes.MsgValidStorageCapacity);
                 }
@@ -163,12 +163,9 @@ namespace BLL.Archive.AppServices
             // One file-size query runs for each listed user.
             foreach (var emp in lstEmp)
             {
-                var userCode = emp.UserCode;
-                var userSize = GetFileSizeForEachUser(userCode);
-
-                emp.FileSize = userSize;
+                emp.FileSize = GetFileSizeForEachUser(emp.UserCode);
             }
-            return lstEmp.ToList();
+            return lstEmp;
         }
 
         /// <summary>

@@ -17,6 +17,6 @@ namespace BLL.Archive._IAppServices
         /// The approval date is passed in by the caller rather than taken inside.
         /// </summary>
         void ApproveRequest(ApproveDocumentDto approveDocument, DateTime date, int actionBy);
-        ApproveDocumentCustomDataDto GetApproveDocumentCustomData(int approveDocument);
+        ApproveDocumentCustomDataDto GetApproveDocumentCustomData(int requestDocumentCode);
     }
 }
