@@ -260,8 +260,8 @@ namespace BLL.Recruitment.AppServices
         {
 
             List<string> ConfigurationParemeters = new List<string> {
-                "Rec_DisplayBirthDate" ,"ShowGender","ShowMaritalStatus",
-                "ShowIdentityNumber", "IsIdentityNumberRequired","IsGenderRequired","ShowResidenceCity"};
+                ConfigurationParameter.Rec_DisplayBirthDate.ToString(), ConfigurationParameter.ShowGender.ToString(), ConfigurationParameter.ShowMaritalStatus.ToString(),
+                ConfigurationParameter.ShowIdentityNumber.ToString(), ConfigurationParameter.IsIdentityNumberRequired.ToString(), ConfigurationParameter.IsGenderRequired.ToString(), ConfigurationParameter.ShowResidenceCity.ToString()};
             var ConfigParemeters = _unitOfWork.ConfigParameterRepository.GetConfigParameterByIdz(ConfigurationParemeters);
             if (Convert.ToBoolean(ConfigParemeters.Single(p => p.ConfigKey == ConfigurationParameter.Rec_DisplayBirthDate.ToString()).ConfigValue))
             {
@@ -307,7 +307,7 @@ namespace BLL.Recruitment.AppServices
         private int SaveForeignerUser(RecruitEmployeeDto model)
         {
 
-            var checkMailExist = _unitOfWork.ForeignerUsersRepository.GetAllQueryable().Where(f => f.Email == model.Email).Count();
+            var sameEmailCount = _unitOfWork.ForeignerUsersRepository.GetAllQueryable().Where(f => f.Email == model.Email).Count();
 
             ForeignerUser foreignerUserEntity = new ForeignerUser
             {
@@ -326,7 +326,7 @@ namespace BLL.Recruitment.AppServices
             }
             if (model.ForeignerUserCode > 0)
             {
-                if (checkMailExist > 1)//for edit data if attached mail already exists
+                if (sameEmailCount > 1)//for edit data if attached mail already exists
                 {
                     throw new CustomException(RecruitmentCommonRes.MsgEmailIsExist);
                 }
@@ -338,7 +338,7 @@ namespace BLL.Recruitment.AppServices
             }
             else
             {
-                if (checkMailExist > 0)
+                if (sameEmailCount > 0)
                 {
                     throw new CustomException(RecruitmentCommonRes.MsgEmailIsExist);
                 }
@@ -392,9 +392,9 @@ namespace BLL.Recruitment.AppServices
 
         private void SaveCvFile(RecruitEmployeeDto model, int actionBy)
         {
-            string foderPath = Path.Combine(DAL.Recruitment.ApplicationContext.AppConfiguration.RecruitmentFolder + "/PersonalData", model.RecruitEmployeeCode.Value.ToString("0000000"));
+            string foderPath = Path.Combine(DAL.Recruitment.ApplicationContext.AppConfiguration.RecruitmentFolder + "/PersonalData", model.RecruitEmployeeCode.Value.ToString(DAL.Recruitment.ApplicationContext.AppConfiguration.StringRecruitFileFormatCode));
 
-            var tempFolderName = actionBy.ToString("0000000");
+            var tempFolderName = actionBy.ToString(DAL.Recruitment.ApplicationContext.AppConfiguration.StringRecruitFileFormatCode);
             if (!string.IsNullOrEmpty(model.CVFilePath))
             {
                 string sourceFile = Path.Combine(DAL.Recruitment.ApplicationContext.AppConfiguration.TempArchiveFolder + tempFolderName, model.CVFilePath);
@@ -437,7 +437,7 @@ namespace BLL.Recruitment.AppServices
 
             string relativePath = userImage.TrimStart('/', '\\');
 
-            var compressedImageBytes = BLL.Recruitment.Helper.HelperMethods.CompressImageAsync(System.IO.File.ReadAllBytes(Path.Combine(DAL.Recruitment.ApplicationContext.AppConfiguration.ErpPhysicalPath, relativePath)));
+            var compressedImageBytes = BLL.Recruitment.Helper.HelperMethods.CompressImage(System.IO.File.ReadAllBytes(Path.Combine(DAL.Recruitment.ApplicationContext.AppConfiguration.ErpPhysicalPath, relativePath)));
 
             return "data:image/gif;base64," + Convert.ToBase64String(compressedImageBytes);
         }
@@ -452,11 +452,11 @@ namespace BLL.Recruitment.AppServices
 
             string relativePath = userImage.TrimStart('/', '\\');
 
-            string filings = Path.Combine(DAL.Recruitment.ApplicationContext.AppConfiguration.ErpPhysicalPath, relativePath);
+            string imagePath = Path.Combine(DAL.Recruitment.ApplicationContext.AppConfiguration.ErpPhysicalPath, relativePath);
 
-            if (File.Exists(filings))
+            if (File.Exists(imagePath))
             {
-                File.Delete(filings);
+                File.Delete(imagePath);
             }
         }
 

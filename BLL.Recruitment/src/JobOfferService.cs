@@ -274,7 +274,7 @@ namespace BLL.Recruitment.AppServices
 
             // The general-question block is loaded only when this setting reads as true. A null
             // value reads as false.
-            bool isQuestionDisplayed = Convert.ToBoolean(_unitOfWork.ConfigParameterRepository.GetConfigParameterValueByKey(Convert.ToString(nameof(ConfigParameter.Rec_DisplayGeneralQuestion))));
+            bool isQuestionDisplayed = Convert.ToBoolean(_unitOfWork.ConfigParameterRepository.GetConfigParameterValueByKey(nameof(ConfigParameter.Rec_DisplayGeneralQuestion)));
 
             if (isQuestionDisplayed)
             {
@@ -320,11 +320,11 @@ namespace BLL.Recruitment.AppServices
             }
             // The employee code comes from the experience. Without an experience entry, contacts
             // and references stay empty lists.
-            int? recruitEmployeeCode1 = candidateDetailsWithGeneralQuestionData.EmployeeExperiance?.RecruitEmployeeCode;
+            int? recruitEmployeeCode = candidateDetailsWithGeneralQuestionData.EmployeeExperiance?.RecruitEmployeeCode;
             CandidateDetailDto candidateDetailDto = new CandidateDetailDto();
             candidateDetailDto.EmployeeExperiance = candidateDetailsWithGeneralQuestionData.EmployeeExperiance;
             candidateDetailDto.RecruitEmployee = candidateDetailsWithGeneralQuestionData.RecruitEmployee;
-            candidateDetailDto.RecruitEmployeeContacts = recruitEmployeeCode1.HasValue ? (_unitOfWork.RecruitEmployeeDataRepository.GetRecruitEmployeeContacts(recruitEmployeeCode1.Value).Select(p => new RecruitEmployeeContactDto
+            candidateDetailDto.RecruitEmployeeContacts = recruitEmployeeCode.HasValue ? (_unitOfWork.RecruitEmployeeDataRepository.GetRecruitEmployeeContacts(recruitEmployeeCode.Value).Select(p => new RecruitEmployeeContactDto
             {
                 RecruitEmployeeContactCode = p.RecruitEmployeeContactCode,
                 RecruitEmployeeCode = p.RecruitEmployeeCode,
@@ -333,7 +333,7 @@ namespace BLL.Recruitment.AppServices
                 IsDefault = p.IsDefault,
                 ContactTypeCode = p.ContactTypeCode
             }).ToList()) : new List<RecruitEmployeeContactDto>();
-            candidateDetailDto.RecruitEmployeeReferences = recruitEmployeeCode1.HasValue ? (_unitOfWork.RecruitEmployeeDataRepository.GetRecruitEmployeeReferences(recruitEmployeeCode1.Value).Select(p => new RecruitEmployeeReferenceDto
+            candidateDetailDto.RecruitEmployeeReferences = recruitEmployeeCode.HasValue ? (_unitOfWork.RecruitEmployeeDataRepository.GetRecruitEmployeeReferences(recruitEmployeeCode.Value).Select(p => new RecruitEmployeeReferenceDto
             {
                 RecruitEmployeeReferenceCode = p.RecruitEmployeeReferenceCode,
                 RecruitEmployeeCode = p.RecruitEmployeeCode,
@@ -384,7 +384,7 @@ namespace BLL.Recruitment.AppServices
             var jobOffer = _unitOfWork.JobOfferRepository.GetJobOffer(recruitJobCode, foreignerUserCode);
             var result = _mapper.Map<List<JobOfferDto>>(jobOffer);
 
-            bool isAddingJObOfferRequest = Convert.ToBoolean(_unitOfWork.ConfigParameterRepository.GetConfigParameterValueByKey(Convert.ToString(nameof(ConfigParameter.AddingJobOfferRequest))));
+            bool isAddingJObOfferRequest = Convert.ToBoolean(_unitOfWork.ConfigParameterRepository.GetConfigParameterValueByKey(nameof(ConfigParameter.AddingJobOfferRequest)));
             JobOfferDto? lastJobOffer = null;
             if (result?.Count > 0)
             {
@@ -466,26 +466,26 @@ namespace BLL.Recruitment.AppServices
         {
             AddForeignerUserIfNotExist(model);
             AddForeignerUserPersonalData(model);
-            JobOffer offerOfferEntity;
+            JobOffer offerEntity;
             if (model.JobOfferCode != null)
             {
                 // The offer is loaded without tracking and then attached through Edit. Its detail
                 // list is replaced wholesale by the mapped details, each stamped with this offer's
                 // code.
-                offerOfferEntity = _unitOfWork.JobOfferRepository.GetOfferByIdAsNoTracking(model.JobOfferCode.Value);
-                offerOfferEntity.ForeignerUserCode = model.ForeignerUserCode.GetValueOrDefault();
-                offerOfferEntity.RecruitJobCode = model.RecruitJobCode;
-                offerOfferEntity.ModificationDate = model.ActionDate;
-                offerOfferEntity.ModificationDateHijri = DateUtilities.ConvertDateToHijri(model.ActionDate.GetValueOrDefault(), (int)DateType.Hijri);
-                offerOfferEntity.ModifiedBy = model.ActionBy;
+                offerEntity = _unitOfWork.JobOfferRepository.GetOfferByIdAsNoTracking(model.JobOfferCode.Value);
+                offerEntity.ForeignerUserCode = model.ForeignerUserCode.GetValueOrDefault();
+                offerEntity.RecruitJobCode = model.RecruitJobCode;
+                offerEntity.ModificationDate = model.ActionDate;
+                offerEntity.ModificationDateHijri = DateUtilities.ConvertDateToHijri(model.ActionDate.GetValueOrDefault(), (int)DateType.Hijri);
+                offerEntity.ModifiedBy = model.ActionBy;
                 model.JobOfferDetails.ForEach(p => p.JobOfferCode = model.JobOfferCode.GetValueOrDefault());
-                offerOfferEntity.JobOfferDetails = _mapper.Map<List<JobOfferDetail>>(model.JobOfferDetails);
-                _unitOfWork.JobOfferRepository.Edit(offerOfferEntity);
+                offerEntity.JobOfferDetails = _mapper.Map<List<JobOfferDetail>>(model.JobOfferDetails);
+                _unitOfWork.JobOfferRepository.Edit(offerEntity);
             }
             else
             {
                 // Offers from a workflow request always start as Created with SendEmail false.
-                offerOfferEntity = new()
+                offerEntity = new()
                 {
                     RecruitJobCode = model.RecruitJobCode,
                     ForeignerUserCode = model.ForeignerUserCode.GetValueOrDefault(),
@@ -496,13 +496,13 @@ namespace BLL.Recruitment.AppServices
                     OfferStatus = (byte)LookupItems.OfferStatus.Created,
                     JobOfferDetails = _mapper.Map<List<JobOfferDetail>>(model.JobOfferDetails)
                 };
-                offerOfferEntity.SerialNumber = _unitOfWork.JobOfferRepository.GetMaxSerialNumber(model.ForeignerUserCode.GetValueOrDefault(), model.RecruitJobCode);
-                _unitOfWork.JobOfferRepository.Add(offerOfferEntity);
+                offerEntity.SerialNumber = _unitOfWork.JobOfferRepository.GetMaxSerialNumber(model.ForeignerUserCode.GetValueOrDefault(), model.RecruitJobCode);
+                _unitOfWork.JobOfferRepository.Add(offerEntity);
             }
 
             var result = _unitOfWork.Commit();
             // The new key is written back to the caller's model.
-            model.JobOfferCode = offerOfferEntity.JobOfferCode;
+            model.JobOfferCode = offerEntity.JobOfferCode;
             return result;
         }
 
@@ -601,7 +601,7 @@ namespace BLL.Recruitment.AppServices
         public byte[] GetJobOfferAttachmentFile(int fileCode, string fileName, bool isSignatureFile)
         {
             string rootFolderPath = isSignatureFile ? AppConfiguration.RecruitmentFolderJobOfferSignature : AppConfiguration.RecruitmentFolderJobOffer;
-            string filePath = CombineWithinFolder(Path.Combine(rootFolderPath, fileCode.ToString("0000000")), fileName);
+            string filePath = CombineWithinFolder(Path.Combine(rootFolderPath, fileCode.ToString(AppConfiguration.StringRecruitFileFormatCode)), fileName);
             LocalStorageManagement fileManager = new LocalStorageManagement();
             return fileManager.ReadFile(filePath);
         }

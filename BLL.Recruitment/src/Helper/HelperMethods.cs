@@ -13,7 +13,7 @@ namespace BLL.Recruitment.Helper
         /// The image scaled down to at most 300 pixels on its longer side and stored as JPEG; bytes
         /// that are no readable image come back unchanged. Runs synchronously.
         /// </summary>
-        public static byte[] CompressImageAsync(byte[] imageBytes)
+        public static byte[] CompressImage(byte[] imageBytes)
         {
             using var bitmap = SKBitmap.Decode(imageBytes);
             if (bitmap == null)
