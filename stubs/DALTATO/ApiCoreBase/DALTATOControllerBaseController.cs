@@ -1,4 +1,4 @@
-// Stand-in for the maker's framework base controller (DALTATO.ApiCoreBase; the SST spelling is the same type).
+// Stand-in for the maker's framework base controller (DALTATO.ApiCoreBase).
 using DALTATO.Integration;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Configuration;

@@ -1,4 +1,4 @@
-// Stand-in for the maker's exceptions (DALTATO.Exceptions; the SST spelling is the same).
+// Stand-in for the maker's exceptions (DALTATO.Exceptions).
 namespace DALTATO.Exceptions
 {
     /// <summary>A business error whose message is shown to the user.</summary>

@@ -1,4 +1,4 @@
-// Stand-in for the maker's integration manager (DALTATO.Integration; the SST spelling is the same type).
+// Stand-in for the maker's integration manager (DALTATO.Integration).
 using DALTATO.Dapper;
 
 namespace DALTATO.Integration
