@@ -53,8 +53,6 @@ namespace DAL.Archive.ApplicationContext
             // positive. Otherwise they keep their earlier values.
             if (!string.IsNullOrEmpty(dbClientServer) && BranchId > 0)
             {
-                ErpClientConnectionString = ConnectionStringData.GetConnectionString(null, dbClientServer, dbClientName);
-
                 Branch = DapperDataLayer.Query<BranchModel>(ErpClientConnectionString, $"SELECT * FROM Branches WHERE BranchId='{BranchId}'", null).FirstOrDefault();
 
                 // CountryCode takes the setting stored under AppSettingId 3. It is null when the
