@@ -390,7 +390,6 @@ namespace BLL.Recruitment.AppServices
             {
                 // Max skips null codes; if all codes are null the id becomes 0.
                 submitModel.LastOfferId = result.Max(p => p.JobOfferCode) ?? 0;
-                submitModel.JobOfferCode = null;
                 lastJobOffer = GetOfferDetailsById(submitModel.LastOfferId);
             }
             List<JobOfferDetailDto> jobOfferDetails = new();
