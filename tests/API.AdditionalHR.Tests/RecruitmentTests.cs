@@ -22,9 +22,11 @@ public class RecruitmentTests : IClassFixture<TestHost>
     public RecruitmentTests(TestHost host)
     {
         _host = host;
-        var client = host.Client();
-        client.DefaultRequestHeaders.Add("actionBy", "1");
-        Assert.True(client.GetAsync("/api/ArchiveCommon/GetCountryList").Result.IsSuccessStatusCode);
+        host.Client();
+        // The connection state a request with the headers BranchId 1 and actionBy 1 gets from Startup.
+        ConnectionManager.dbServer = ConnectionManager.dbClientServer = host.DbFolder;
+        (ConnectionManager.dbName, ConnectionManager.logDbName, ConnectionManager.BranchId, ConnectionManager.ActionBy) = ("Branch", "BranchLog", TestHost.BranchId, 1);
+        ConnectionManager.SetAppConnectionString();
         CultureInfo.CurrentCulture = new CultureInfo("en-US");
         if (host.Scalar<int>("SELECT COUNT(*) FROM ConfigParameter WHERE ConfigKey = 'ShowGender'") == 0) Seed();
     }
