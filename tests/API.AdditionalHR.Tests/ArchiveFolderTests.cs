@@ -83,6 +83,10 @@ public class ArchiveFolderTests : IClassFixture<TestHost>
         var items = TestHost.Json(r).EnumerateArray().ToList();
         Assert.Contains(items, i => i.GetProperty("fileName").GetString() == "SearchSub" && i.GetProperty("isFolder").GetBoolean());
         Assert.Contains(items, i => i.GetProperty("fileName").GetString() == "report.txt" && !i.GetProperty("isFolder").GetBoolean());
+        _host.Sql("INSERT INTO Arc_Tages (Name, CreatedBy, CreationDate) VALUES ('Unused', 1, '2026-01-01')");
+        var tag = _host.Scalar<int>("SELECT TageCode FROM Arc_Tages WHERE Name = 'Unused'");
+        var tagged = await _host.Client().PostAsJsonAsync("/api/ArcFolder/GetFolderFiles", new { UserCode = 1, FolderCode = root, FileTagesCodes = new[] { tag } });
+        Assert.DoesNotContain(TestHost.Json(tagged).EnumerateArray(), i => !i.GetProperty("isFolder").GetBoolean());
     }
 
     [Fact]
