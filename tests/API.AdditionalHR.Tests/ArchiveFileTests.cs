@@ -98,6 +98,10 @@ public class ArchiveFileTests : IClassFixture<TestHost>
     {
         var (code, old) = await Upload("old.txt");
         _host.PutUpload("TempArchive/0000001", "new.docx", "new text");
+        var failed = await _host.Client().PutAsJsonAsync($"/api/ArcEmpDocument/{code}", new { EmployeeCode = 10, DocumentTypeCode = 999, FileName = "new.docx" });
+        Assert.Equal(HttpStatusCode.InternalServerError, failed.StatusCode);
+        Assert.True(File.Exists(EmpFile(old)));
+        _host.PutUpload("TempArchive/0000001", "new.docx", "new text");
         var r = await _host.Client().PutAsJsonAsync($"/api/ArcEmpDocument/{code}",
             new { EmployeeCode = 10, DocumentTypeCode = 1, FileDescription = "Renewed", FileName = "new.docx" });
         Assert.Equal(HttpStatusCode.OK, r.StatusCode);

@@ -144,6 +144,7 @@ namespace BLL.Archive.AppServices
             _unitOfWork.LogData = LogData;
              var entity = _mapper.Map<ArcEmpDocument>(model);
             int result = 0;
+            string replacedFileName = null;
             LocalStorageManagement localStorageManagement = new LocalStorageManagement(archiveEmployeeDirectory);
             var appPath = DAL.Archive.ApplicationContext.AppConfiguration.BranchFolder;
             var currentEmployeeCodeFolderName = model.EmployeeCode.ToString(employeeCodeFormat);
@@ -213,7 +214,7 @@ namespace BLL.Archive.AppServices
                     // The old record is looked up with a null userCode, so no access check applies
                     // here.
                     var doc = await GetById(id, default);
-                    localStorageManagement.DeleteFile(appPath, currentEmployeeCodeFolderName, doc.FileName);
+                    replacedFileName = doc.FileName;
                 }
                 _unitOfWork.ArcEmpDocumentRepo.Edit(entity);
             }
@@ -221,9 +222,14 @@ namespace BLL.Archive.AppServices
             {
                 result = _unitOfWork.Commit();
 
-                // The temp folder is cleared only when the commit changed at least one row.
+                // The temp folder, and a replaced file, are cleared only when the commit changed at
+                // least one row.
                 if (result > 0)
+                {
                     localStorageManagement.DeleteFolder(tempPath, currentEmployeeCodeFolderName);
+                    if (replacedFileName != null)
+                        localStorageManagement.DeleteFile(appPath, currentEmployeeCodeFolderName, replacedFileName);
+                }
                 else
                     localStorageManagement.DeleteFile(appPath, currentEmployeeCodeFolderName, Path.GetFileName(model.FileName));
             }
