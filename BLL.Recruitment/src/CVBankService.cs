@@ -307,7 +307,7 @@ namespace BLL.Recruitment.AppServices
         private int SaveForeignerUser(RecruitEmployeeDto model)
         {
 
-            var sameEmailCount = _unitOfWork.ForeignerUsersRepository.GetAllQueryable().Where(f => f.Email == model.Email).Count();
+            var sameEmailCount = _unitOfWork.ForeignerUsersRepository.GetAllQueryable().Where(f => f.Email == model.Email && f.ForeignerUserCode != model.ForeignerUserCode).Count();
 
             ForeignerUser foreignerUserEntity = new ForeignerUser
             {
@@ -326,7 +326,7 @@ namespace BLL.Recruitment.AppServices
             }
             if (model.ForeignerUserCode > 0)
             {
-                if (sameEmailCount > 1)//for edit data if attached mail already exists
+                if (sameEmailCount > 0)//for edit data if attached mail already exists
                 {
                     throw new CustomException(RecruitmentCommonRes.MsgEmailIsExist);
                 }

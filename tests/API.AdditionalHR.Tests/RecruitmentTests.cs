@@ -110,6 +110,10 @@ public class RecruitmentTests : IClassFixture<TestHost>
         Assert.Equal("City is required.", Assert.Throws<CustomException>(() => cv.SaveOfflineCv(new RecruitEmployeeDto { Name = "X", Email = "x@x.com" }, 1)).Message);
         Assert.Equal("This e-mail already exists.", Assert.Throws<CustomException>(() => cv.SaveOfflineCv(new RecruitEmployeeDto { Name = "X", Email = "ali@x.com", CityCode = 1 }, 1)).Message);
         Assert.Equal(0, _host.Scalar<int>("SELECT COUNT(*) FROM ForeignerUser WHERE Email = 'x@x.com'"));
+        var ali = cv.GetById(1);
+        ali.Email = "mona@x.com";
+        Assert.Equal("This e-mail already exists.", Assert.Throws<CustomException>(() => cv.SaveOfflineCv(ali, 1)).Message);
+        Assert.Equal(1, _host.Scalar<int>("SELECT COUNT(*) FROM ForeignerUser WHERE Email = 'mona@x.com'"));
     }
 
     [Fact]
