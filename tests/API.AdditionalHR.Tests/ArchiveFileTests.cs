@@ -70,7 +70,9 @@ public class ArchiveFileTests : IClassFixture<TestHost>
         var r = await _host.Client().GetAsync($"/api/ArcEmpDocument/GetById?id={code}");
         Assert.Equal(HttpStatusCode.OK, r.StatusCode);
         Assert.Equal("the bytes", System.Text.Encoding.UTF8.GetString(TestHost.Json(r).GetProperty("content").GetBytesFromBase64()));
-        var p = await _host.Client().GetAsync("/api/ArcEmpDocument/GetForEmployeeProfile?employeeCode=10&documentTypeCode=1&showDocumentNotAvailable=false");
+        const string profile = "/api/ArcEmpDocument/GetForEmployeeProfile?employeeCode=10&documentTypeCode=1&showDocumentNotAvailable=false";
+        Assert.Equal(HttpStatusCode.Unauthorized, (await _host.Client(null).GetAsync(profile)).StatusCode);
+        var p = await _host.Client().GetAsync(profile);
         Assert.Equal(HttpStatusCode.OK, p.StatusCode);
         Assert.Contains(TestHost.Json(p).EnumerateArray(), d => d.GetProperty("documentCode").GetInt32() == code && d.GetProperty("content").GetString() != null);
     }

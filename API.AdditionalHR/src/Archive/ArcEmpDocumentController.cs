@@ -74,6 +74,7 @@ namespace API.AdditionalHR.Controllers.Archive
             }
         }
 
+        [DALTATOAuthorizationAction]
         [HttpGet]
         [Route("GetForEmployeeProfile")]
         public async Task<IActionResult> GetForEmployeeProfile(int employeeCode, int documentTypeCode, bool showDocumentNotAvailable)
